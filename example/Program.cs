@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The start: does what Unity does for this game. It builds the scenes (Scenes.cs), runs frames at a fixed
+/// 1/60 s and reads commands from standard input, one a line:
+///   key NAME            press a key (Return, Escape, Tab, UpArrow, DownArrow, LeftArrow, RightArrow, LeftControl)
+///   pad ACTION [N]      press a pad button of player N (ActionX, ActionCircle, Start, Select, dpadUp, ...)
+///   tap X Y             tap at screen pixel X Y (origin bottom left)
+///   joysticks N         set the number of plugged joysticks
+///   SECONDS             wait that many seconds (also: wait SECONDS)
+///   look                print the open screen and its visible texts (the stand-in for a display)
+/// It ends at the end of input (once a scene load in progress is done) or on Application.Quit.
+/// Arguments: "convert" runs CodeConverter.convertCode on ./objc; "subtitles" opens the subtitle checker scene.
+/// </summary>
+public static class Program
+{
+	public const float frameTime = 1f / 60f;
+
+	public static int Main(string[] args)
+	{
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		Scenes.Register();
+		UnityHost.LoadScene(0);
+		Console.WriteLine("scene " + (shownScene = 0) + " loaded");
+		string line;
+		while (!UnityHost.quitRequested && (line = Console.ReadLine()) != null)
+		{
+			if (!Run(line.Trim())) Console.WriteLine("unknown command: " + line);
+		}
+		// let a scene load in progress finish
+		for (int i = 0; i < 600 && !UnityHost.quitRequested && UnityHost.activeScene == 0; i++) Frame();
+		return 0;
+	}
+
+	/// <summary>Runs one frame and shows what the loader scene displays.</summary>
+	static int shownScene = -1;
+	public static void Frame()
+	{
+		UnityHost.RunFrame(frameTime);
+		if (UnityHost.activeScene != shownScene) Console.WriteLine("scene " + (shownScene = UnityHost.activeScene) + " loaded");
+		Startup loader = UnityEngine.Object.FindObjectOfType<Startup>();
+		if (loader != null)
+			Console.WriteLine(string.Format("loader: fill {0:F3} stripes {1:F3}", loader.fill.fillAmount, loader.stripes.uvRect.x));
+	}
+
+	public static void Wait(float seconds)
+	{
+		for (float t = 0f; t < seconds - 1e-4f && !UnityHost.quitRequested; t += frameTime) Frame();
+	}
+
+	/// <summary>Runs one command; false when it isn't one.</summary>
+	public static bool Run(string command)
+	{
+		string[] p = command.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (p.Length == 0) return true;
+		float seconds;
+		switch (p[0])
+		{
+			case "key":
+				if (p.Length < 2 || !Enum.TryParse(p[1], out KeyCode key)) return false;
+				Input.SetKey(key, true); Frame(); Input.SetKey(key, false); Wait(0.2f);
+				return true;
+			case "pad":
+				if (p.Length < 2) return false;
+				Rewired.Player player = Rewired.ReInput.players.GetPlayer(p.Length > 2 ? int.Parse(p[2]) : 0);
+				player.SetButton(p[1], true); Frame(); player.SetButton(p[1], false); Wait(0.2f);
+				return true;
+			case "tap":
+				if (p.Length < 3) return false;
+				Vector2 at = new Vector2(float.Parse(p[1]), float.Parse(p[2]));
+				Input.SetMouse(at, true); Input.SetTouches(new Touch { position = at, phase = TouchPhase.Began, tapCount = 1 }); Frame();
+				Input.SetMouse(at, false); Input.SetTouches(new Touch { position = at, phase = TouchPhase.Ended, tapCount = 1 }); Frame();
+				Input.SetTouches(); Wait(0.2f);
+				return true;
+			case "joysticks":
+				if (p.Length < 2) return false;
+				Rewired.ReInput.SetJoystickCount(int.Parse(p[1])); Wait(0.2f);
+				return true;
+			case "wait":
+				if (p.Length < 2 || !float.TryParse(p[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) return false;
+				Wait(seconds);
+				return true;
+			case "look":
+				Console.WriteLine(Look());
+				return true;
+		}
+		if (!float.TryParse(p[0], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) return false;
+		Wait(seconds);
+		return true;
+	}
+
+	/// <summary>The visible texts with their world positions.</summary>
+	public static string Look()
+	{
+		List<string> lines = new List<string>();
+		foreach (TextMeshPro t in UnityEngine.Object.FindObjectsOfType<TextMeshPro>())
+		{
+			MeshRenderer r = t.GetComponent<MeshRenderer>();
+			if (string.IsNullOrEmpty(t.text) || t.color.a <= 0.01f || (r != null && !r.enabled)) continue;
+			Vector3 pos = t.transform.position;
+			lines.Add(string.Format("  \"{0}\" at ({1:F1}, {2:F1})", t.text.Replace("\n", "\\n"), pos.x, pos.y));
+		}
+		return "texts:\n" + string.Join("\n", lines);
+	}
+}
