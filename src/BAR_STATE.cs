@@ -1,0 +1,9 @@
+/// <summary>The state of the menu screens' animated bar.</summary>
+public enum BAR_STATE
+{
+	intro,
+	rest,
+	moveUp,
+	moveDown,
+	outro
+}

@@ -1,0 +1,4 @@
+/// <summary>How a session ended.</summary>
+public enum GAMEOVER_TYPE
+{
+}

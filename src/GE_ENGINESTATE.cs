@@ -1,0 +1,6 @@
+/// <summary>What the engine is doing now (GE_Engine.CurrentState).</summary>
+public enum GE_ENGINESTATE
+{
+	idle,
+	play
+}

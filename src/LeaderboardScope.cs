@@ -1,0 +1,4 @@
+/// <summary>Whose scores a leaderboard shows.</summary>
+public enum LeaderboardScope
+{
+}
