@@ -1,5 +1,5 @@
 // Stand-in for Unity's rendering and physics components: Mesh, MeshFilter, MeshRenderer, Material, Shader,
-// Texture, Texture2D, AudioClip, Camera, Light, Collider, BoxCollider. Nothing draws; they hold their data.
+// Texture, Texture2D, AudioClip, AudioSource, Camera, Light, Collider, BoxCollider. Nothing draws; they hold their data.
 using System;
 using System.Collections.Generic;
 
@@ -126,6 +126,20 @@ namespace UnityEngine
 	public sealed class AudioClip : Object
 	{
 		public float length { get; set; }
+	}
+
+	/// <summary>Plays nothing: it counts its clip's length in unscaled time (audio ignores timeScale), paused or not.</summary>
+	public sealed class AudioSource : Behaviour
+	{
+		public AudioClip clip { get; set; }
+		public float volume { get; set; } = 1f;
+		public bool loop { get; set; }
+		float startTime = -1f, pausedAt = -1f;
+		public bool isPlaying { get { return startTime >= 0f && pausedAt < 0f && clip != null && (loop || Time.unscaledTime - startTime < clip.length); } }
+		public void Play() { startTime = Time.unscaledTime; pausedAt = -1f; }
+		public void Stop() { startTime = pausedAt = -1f; }
+		public void Pause() { if (isPlaying) pausedAt = Time.unscaledTime; }
+		public void UnPause() { if (pausedAt >= 0f) { startTime += Time.unscaledTime - pausedAt; pausedAt = -1f; } }
 	}
 
 	public sealed class Camera : Behaviour

@@ -19,3 +19,14 @@ namespace UnityEngine.UI
 
 	public enum CanvasUpdate { Prelayout, Layout, PostLayout, PreRender, LatePreRender }
 }
+
+namespace UnityEngine
+{
+	/// <summary>Immediate-mode GUI: nothing draws and nothing is clicked, so each call gives back the value it was given.</summary>
+	public static class GUI
+	{
+		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) { return scrollPosition; }
+		public static void EndScrollView() { }
+		public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount) { return selected; }
+	}
+}
