@@ -25,6 +25,11 @@ public static class Program
 	{
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		if (args.Length > 0 && args[0] == "convert")
+		{
+			CodeConverter.convertCode();
+			return 0;
+		}
 		Scenes.Register();
 		UnityHost.LoadScene(0);
 		Console.WriteLine("scene " + (shownScene = 0) + " loaded");
