@@ -17,6 +17,17 @@ namespace UnityEngine
 		public static bool quitRequested;
 		public static int activeScene = -1;
 
+		/// <summary>
+		/// A prefab: an asset, not part of the scene. It and what is put under it never wake or update
+		/// and survive scene loads; Object.Instantiate makes live copies.
+		/// </summary>
+		public static GameObject NewPrefab(string name)
+		{
+			GameObject go = new GameObject(name);
+			go.asset = go.keepOnLoad = true;
+			return go;
+		}
+
 		/// <summary>Destroys every object and clears time, input, scenes and the quit flag (for tests).</summary>
 		public static void Reset()
 		{
