@@ -106,9 +106,9 @@ public class ConvertedClass
 
 			int newDepth = depth + line.Split('{').Length - line.Split('}').Length;
 
-			if (opened && newDepth <= 0)
+			if ((opened || line.Contains("{")) && newDepth <= 0)
 			{
-				// the closing brace of the method
+				// the closing brace of the method (a method on one line keeps no body)
 				method = null;
 			}
 			else if (opened)
