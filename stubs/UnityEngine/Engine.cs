@@ -65,7 +65,22 @@ namespace UnityEngine
 		public static string persistentDataPath { get; set; } = Path.Combine(Directory.GetCurrentDirectory(), "data");
 		public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
 		public static void Quit() { Debug.Log("Application.Quit"); UnityHost.quitRequested = true; }
+		/// <summary>The machine's language: that of the current UI culture (Unknown where none of Unity's).</summary>
+		public static SystemLanguage systemLanguage
+		{
+			get
+			{
+				System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentUICulture;
+				if (culture.TwoLetterISOLanguageName == "zh")
+					return culture.Name.Contains("Hant") || culture.Name.EndsWith("TW") || culture.Name.EndsWith("HK") || culture.Name.EndsWith("MO") ? SystemLanguage.ChineseTraditional : SystemLanguage.ChineseSimplified;
+				while (!culture.IsNeutralCulture && culture.Parent != culture) culture = culture.Parent;
+				SystemLanguage language;
+				return Enum.TryParse(culture.EnglishName, out language) ? language : SystemLanguage.Unknown;
+			}
+		}
 	}
+
+	public enum SystemLanguage { Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown }
 
 	public static class QualitySettings
 	{
