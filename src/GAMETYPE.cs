@@ -1,0 +1,5 @@
+public enum GAMETYPE
+{
+	twoP,
+	fourP
+}

@@ -1,0 +1,4 @@
+// No caller names a scope yet.
+public enum LeaderboardScope
+{
+}

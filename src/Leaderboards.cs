@@ -1,0 +1,4 @@
+// The game defines no leaderboards (LeaderboardManager keeps none).
+public enum Leaderboards
+{
+}
