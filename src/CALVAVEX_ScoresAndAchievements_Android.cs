@@ -18,6 +18,13 @@ public class CALVAVEX_ScoresAndAchievements_Android : CALVAVEX_ScoresAndAchievem
         return GooglePlayConnection.State == GPConnectionState.STATE_CONNECTED;
     }
 
+    // Signs out at once, so the front's logout callback runs now.
+    protected override void L_Logout()
+    {
+        GooglePlayConnection.Instance.Disconnect();
+        C_LoggedOut();
+    }
+
     protected override void L_UnlockAchievement(DAchievement achievement)
     {
         Debug.Log("UNLOCK ACHIEVEMENT " + achievement.id);
