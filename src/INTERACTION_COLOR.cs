@@ -1,9 +1,9 @@
-// Member names are part of saved-data keys ("decalChoice_" + colour).
+/// <summary>The robots' colours; the names are part of saved user-data keys.</summary>
 public enum INTERACTION_COLOR
 {
 	red,
 	blue,
-	green,
 	yellow,
+	green,
 	any
 }

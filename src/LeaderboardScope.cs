@@ -1,4 +1,4 @@
-// No caller names a scope yet.
+/// <summary>Whose scores a leaderboard shows.</summary>
 public enum LeaderboardScope
 {
 }

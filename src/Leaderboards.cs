@@ -1,4 +1,4 @@
-// The game defines no leaderboards (LeaderboardManager keeps none).
+/// <summary>The game's leaderboards (none are defined yet).</summary>
 public enum Leaderboards
 {
 }

@@ -1,9 +1,7 @@
-/// <summary>
-/// How UserDataManager.SetInt treats a value already stored under the key.
-/// </summary>
+/// <summary>How a stored value is replaced: always, only by a smaller one, only by a larger one.</summary>
 public enum ValueSetMode
 {
 	Overwrite,
-	Minimum,	// keep the smaller
-	Maximum		// keep the larger
+	Minimum,
+	Maximum
 }
