@@ -13,6 +13,7 @@ public static class UnitySheetsData
 	public static SheetCutscene Cutscene { get; private set; }
 	public static SheetIntroCopy IntroCopy { get; private set; }
 	public static SheetCredits Credits { get; private set; }
+	public static SheetAchievement Achievement { get; private set; }
 
 	static UnitySheetsData()
 	{
@@ -32,5 +33,7 @@ public static class UnitySheetsData
 		IntroCopy.Init();
 		Credits = new SheetCredits();
 		Credits.Init();
+		Achievement = new SheetAchievement();
+		Achievement.Init();
 	}
 }
