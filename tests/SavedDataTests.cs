@@ -3,12 +3,11 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class SavedDataTests
+public class SavedDataTests : TestWorld
 {
 	// A clean world, a fresh data folder, one engine playing twoP, the front signed in.
 	static void setUp(bool signIn = true)
 	{
-		UnityHost.Reset();
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "savedDataTests");
 		if (Directory.Exists(Application.persistentDataPath))
 		{
