@@ -1,4 +1,3 @@
-using System;
 
 namespace UnitySheetsDataTypes
 {
@@ -8,7 +7,6 @@ namespace UnitySheetsDataTypes
 	/// </summary>
 	public class SheetAchievement
 	{
-		public DateTime updated = new DateTime(2018,3,27,3,32,39);
 		public string[] labels = new string[] { "id", "int PSTrophyPackIndex", "bool isHidden", "bool isMobile", "string googleID" };
 		DAchievement[] _rows = new DAchievement[17];
 
