@@ -1,4 +1,3 @@
-
 namespace UnitySheetsDataTypes
 {
 	/// <summary>
