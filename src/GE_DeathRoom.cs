@@ -6,4 +6,6 @@ public class GE_DeathRoom : MGBaseObject
 {
 	public bool includeInBuild = true;
 	public string roomTag = string.Empty;
+	// Early declaration (issue 7): the level AudioTrigger reads.
+	public DLevel level;
 }

@@ -14,6 +14,10 @@ public class GE_Engine : MonoBehaviour
 
 	public GAMETYPE currentGameType;
 
+	// Early declaration (issue 7): what AudioTrigger reads.
+	public GE_DeathRoom currentRoom;
+	public GE_ENGINESTATE CurrentState;
+
 	void Awake()
 	{
 		_instance = this;
