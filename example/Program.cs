@@ -12,6 +12,8 @@ using UnityEngine.UI;
 ///   pad ACTION [N]      press a pad button of player N (ActionX, ActionCircle, Start, Select, dpadUp, ...)
 ///   tap X Y             tap at screen pixel X Y (origin bottom left)
 ///   joysticks N         set the number of plugged joysticks
+///   kill COLOUR         the room's robot of that colour dies (red, blue, yellow, green: stands in for the room's content)
+///   win                 the room is won (stands in for the room's content)
 ///   SECONDS             wait that many seconds (also: wait SECONDS)
 ///   look                print the open screen and its visible texts (the stand-in for a display)
 /// It ends at the end of input (once a scene load in progress is done) or on Application.Quit.
@@ -93,6 +95,14 @@ public static class Program
 				return true;
 			case "look":
 				Console.WriteLine(Look());
+				return true;
+			case "kill":
+				if (p.Length < 2 || GE_Engine.instance == null || !Enum.TryParse(p[1], out INTERACTION_COLOR colour) || colour == INTERACTION_COLOR.any) return false;
+				GE_Engine.instance.playerDied(colour); Wait(0.2f);
+				return true;
+			case "win":
+				if (GE_Engine.instance == null) return false;
+				GE_Engine.instance.roomWon(); Wait(0.2f);
 				return true;
 		}
 		if (!float.TryParse(p[0], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) return false;
