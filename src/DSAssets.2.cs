@@ -128,6 +128,8 @@ public class UIPrefabs
 	public Transform MaskingPlane;
 	public Transform PlayerLight;
 	public Transform UIBotStack;
+	// Sprite names read by the save indicator, roster items and notification banner.
+	public string Loader = "Loader", gControllerButtonXboxA = "gControllerButtonXboxA", gCrownIcon = "gCrownIcon", gDangerStrip = "gDangerStrip";
 }
 
 [System.Serializable]

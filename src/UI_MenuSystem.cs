@@ -66,6 +66,7 @@ public class UI_MenuSystem : MGCoreSystem
         buttonPrompts = createObj<UIO_ButtonPrompts>("Button Prompts");
         saveIndicator = createObj<UIO_SaveIndicator>("Save Indicator");
         saveIndicator.Initialise();
+        createObj<UIO_PlayerRoster>("Player Roster");
 
     }
 

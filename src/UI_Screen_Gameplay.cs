@@ -148,8 +148,8 @@ public class UI_Screen_Gameplay : UI_Screen_DeathSquared_Base
 				MGTextField.hAlign.left, MGTextField.vAlign.top, new Color( 1f, 1f, 0f, 0.75f ),
 				DSAssets.FontLink.BlenderHeavy );
 
-			this.lowQualityLabel.x = UI_Screen_Base.leftBorder + UI_Screen_Base.GetScaled( 20f );
-			this.lowQualityLabel.y = UI_Screen_Base.bottomBorder + UI_Screen_Base.GetScaled( 20f );
+			this.lowQualityLabel.x = MGUIScreenBase.leftBorder + MGUIScreenBase.GetScaled( 20f );
+			this.lowQualityLabel.y = MGUIScreenBase.bottomBorder + MGUIScreenBase.GetScaled( 20f );
 		}
 	}
 

@@ -347,7 +347,7 @@ public class UI_Screen_LabReport : UI_Screen_DeathSquared_Base
 		timeAmountText.y = timeIcon.y;
 		timeAmountText.transform.SetParent(_testResults.transform);
 		
-		_testResults.addPositionOffsetAnimation(new Vector3(DSAssets.DSAnimationValues.LR_HeadingOffset, 0, 0), DSAssets.DSAnimationValues.LR_HeadingDuration, DSCurve:DSAssets.DSCurves.easeOutLong);
+		_testResults.addPositionOffsetAnimation(new Vector3(DSAssets.DSAnimationValues.LR_HeadingOffset, 0, 0), DSAssets.DSAnimationValues.LR_HeadingDuration, setCurve:DSAssets.DSCurves.easeOutLong);
 		// The outline square flickers its scale down to zero, which also hides its child label.
 		mockSquare.addScaleAnimation(new Vector3(0,0,0), DSAssets.DSAnimationValues.G_EaseDuration_C, null, DSAssets.DSCurves.flicker);
 	}

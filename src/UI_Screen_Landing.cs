@@ -144,7 +144,7 @@ public class UI_Screen_Landing : UI_Screen_DeathSquared_Base
         if (text.StartsWith("X"))
         {
             text = text.Remove(0, 1);
-            button = createSprite(UIO_ButtonPrompts.GetPlatformFaceButton());
+            button = createSprite(UIO_ButtonPrompts.GetPlatformFaceButton(0));
             button.ly = dsLogo.ly - dsLogo.h2 - MGUIScreenBase.GetScaled(450f);
             button.lx = MGUIScreenBase.leftBorder + MGUIScreenBase.leftPadding + button.w2;
             button.s = 0.75f;
@@ -161,7 +161,7 @@ public class UI_Screen_Landing : UI_Screen_DeathSquared_Base
             textA = createText(array[0], DSAssets.FS_H3, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIDarkerGrey, DTranslation.GetHeavyFont());
             textA.ly = dsLogo.ly - dsLogo.h2 - MGUIScreenBase.GetScaled(450f);
             textA.lx = MGUIScreenBase.leftBorder + MGUIScreenBase.leftPadding;
-            button = createSprite(UIO_ButtonPrompts.GetPlatformFaceButton());
+            button = createSprite(UIO_ButtonPrompts.GetPlatformFaceButton(0));
             button.ly = textA.ly;
             button.lx = textA.lx + textA.w + button.w2 + 10f;
             button.s = 0.75f;

@@ -83,8 +83,8 @@ public class UI_Screen_LevelSelect : UI_Screen_DeathSquared_Base
 
 	protected override void createScreenArrangement()
 	{
-		mobileGameplayUI.Instance.TogglePlayerBars(state: false);
-		UI_MenuSystem.instance.ToggleUIPlayersVisible(state: false);
+		mobileGameplayUI.Instance.TogglePlayerBars(active: false);
+		UI_MenuSystem.instance.ToggleUIPlayersVisible(visible: false);
 		screenName = UnitySheetsData.Copy.txt_ui_selectLevel.GetCopy();
 		base.createScreenArrangement();
 		Cursor.visible = true;

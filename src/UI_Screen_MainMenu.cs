@@ -114,7 +114,7 @@ public class UI_Screen_MainMenu : UI_Screen_DeathSquared_Base {
 	private void handleCredits(MGUIInteraction uii) {
 		Debug.Log("handle credits");
 		if (_alphaValid) {
-			UI_MenuSystem.instance.openUIScreen<UI_Screen_Credits> (string.Empty);	
+			UI_MenuSystem.instance.openUIScreen<UI_Screen_EndCredits> (string.Empty);	
 		}
 	}
 

@@ -547,7 +547,7 @@ public class UI_Screen_Settings : UI_Screen_DeathSquared_Base
 		UserDataManager.PrimaryUser.SetInt("musicVol", this._options.getItemByName(musicVolLabel, false).currentCycleIndex);
 		UserDataManager.PrimaryUser.SetInt("sfxVol", this._options.getItemByName(sfxVolLabel, false).currentCycleIndex);
 		UserDataManager.PrimaryUser.SetInt("narrationVol", this._options.getItemByName(diaVolLabel, false).currentCycleIndex);
-		if (this._screenState == UI_Screen_Base.screenState.live && Input.GetKeyDown(KeyCode.LeftControl))
+		if (this._screenState == SCREEN_STATE.open && Input.GetKeyDown(KeyCode.LeftControl))
 		{
 			RestoreDefaultSettings();
 		}
