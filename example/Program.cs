@@ -15,7 +15,7 @@ using UnityEngine.UI;
 ///   kill COLOUR         the room's robot of that colour dies (red, blue, yellow, green: stands in for the room's content)
 ///   win                 the room is won (stands in for the room's content)
 ///   SECONDS             wait that many seconds (also: wait SECONDS)
-///   look                print the open screen and its visible texts (the stand-in for a display)
+///   look                print the open screen's class and its visible texts at their screen pixels (the stand-in for a display)
 /// It ends at the end of input (once a scene load in progress is done) or on Application.Quit.
 /// Arguments: "convert" runs CodeConverter.convertCode on ./objc; "subtitles" opens the subtitle checker scene.
 /// </summary>
@@ -110,17 +110,26 @@ public static class Program
 		return true;
 	}
 
-	/// <summary>The visible texts with their world positions.</summary>
+	/// <summary>The open screen's class (AppMain's menu system's current screen), then the texts on screen with their pixel positions.</summary>
 	public static string Look()
 	{
 		List<string> lines = new List<string>();
+		MGUIScreenBase screen = UI_MenuSystem.instance != null ? UI_MenuSystem.instance.getCurrentScreen() : null;
+		lines.Add("screen: " + (screen != null ? screen.GetType().Name : "none"));
 		foreach (TextMeshPro t in UnityEngine.Object.FindObjectsOfType<TextMeshPro>())
 		{
 			MeshRenderer r = t.GetComponent<MeshRenderer>();
 			if (string.IsNullOrEmpty(t.text) || t.color.a <= 0.01f || (r != null && !r.enabled)) continue;
+			// in screen pixels (origin bottom left, as tap takes them) when the menu's UI camera is there
 			Vector3 pos = t.transform.position;
-			lines.Add(string.Format("  \"{0}\" at ({1:F1}, {2:F1})", t.text.Replace("\n", "\\n"), pos.x, pos.y));
+			if (UI_MenuSystem.instance != null && UI_MenuSystem.instance.uiCam != null)
+			{
+				pos = UI_MenuSystem.instance.uiCam.WorldToScreenPoint(pos);
+				if (pos.x < 0f || pos.y < 0f || pos.x > Screen.width || pos.y > Screen.height) continue;
+			}
+			lines.Add(string.Format("  \"{0}\" at ({1:F0}, {2:F0})", t.text.Replace("\n", "\\n"), pos.x, pos.y));
 		}
-		return "texts:\n" + string.Join("\n", lines);
+		lines.Insert(1, "texts:");
+		return string.Join("\n", lines);
 	}
 }

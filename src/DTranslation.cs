@@ -40,7 +40,27 @@ public static partial class DTranslation
 		}
 	}
 
-	public static Language currentLanguage = Language.english;
+	static Language _currentLanguage = Language.english;
+
+	// Follows the primary user's stored "userLanguage" (which the settings' language row writes) and
+	// stores what is set, so a reloaded screen reads the chosen language.
+	public static Language currentLanguage
+	{
+		get
+		{
+			UserData user = UserDataManager.PrimaryUser;
+			return user != null && user.HasKey("userLanguage")? (Language)user.GetInt("userLanguage") : _currentLanguage;
+		}
+		set
+		{
+			_currentLanguage = value;
+			UserData user = UserDataManager.PrimaryUser;
+			if (user != null)
+			{
+				user.SetInt("userLanguage", (int)value);
+			}
+		}
+	}
 
 	// In the order of Language. The subtitle rows are tagged with the English speaker names in every
 	// column; the CJK scripts are set a little larger so their glyphs stay legible.

@@ -109,6 +109,11 @@ public class UserDataManager : MonoBehaviour
 		{
 			writeFile(settingsPath, mgr._settingsData);
 		}
+		// the save indicator shows while the menu system runs
+		if (UI_MenuSystem.instance != null)
+		{
+			UI_MenuSystem.SaveIndicator.ShowSaveIndicator();
+		}
 	}
 
 	public static List<int> GetActiveUserIds()

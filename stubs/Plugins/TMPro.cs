@@ -15,8 +15,9 @@ namespace TMPro
 
 	public class TextMeshPro : MonoBehaviour
 	{
-		/// <summary>Share of the font size that one character takes, and the line height in font sizes.</summary>
-		public const float charWidth = 0.5f, lineHeight = 1.2f;
+		/// <summary>Share of the font size that one character takes, and the line height in font sizes, in world units
+		/// (the 3D text draws font size 10 one unit high).</summary>
+		public const float charWidth = 0.05f, lineHeight = 0.12f;
 		public string text { get; set; } = "";
 		public TMP_FontAsset font { get; set; }
 		public float fontSize { get; set; } = 36f;
@@ -37,8 +38,8 @@ namespace TMPro
 		}
 
 		string[] Lines() { return Regex.Replace(text ?? "", "<[^>]*>", "").Split('\n'); }
-		float Advance() { return fontSize * (charWidth + characterSpacing * 0.01f); }
-		float LineStep() { return Math.Max(fontSize * 0.5f, fontSize * (lineHeight + lineSpacing * 0.01f)); }
+		float Advance() { return fontSize * (charWidth + characterSpacing * 0.001f); }
+		float LineStep() { return Math.Max(fontSize * 0.05f, fontSize * (lineHeight + lineSpacing * 0.001f)); }
 
 		/// <summary>Width of the longest line, unwrapped.</summary>
 		public float preferredWidth
