@@ -1,10 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Early declaration: only the members GE_Settings reads. The game engine (an MGCoreSystem)
-/// replaces it.
+/// Early declaration: only the members GE_Settings reads. The game engine replaces it.
 /// </summary>
-public class GE_Engine : MonoBehaviour
+public class GE_Engine : MGCoreSystem
 {
 	static GE_Engine _instance;
 	public static GE_Engine instance { get { return _instance; } }
