@@ -32,6 +32,13 @@ public static class Program
 			CodeConverter.convertCode();
 			return 0;
 		}
+		if (args.Length > 0 && args[0] == "subtitles")
+		{
+			// the subtitle checker's scene: its Start checks every row in the first frame
+			Scenes.SubtitleChecker();
+			Frame();
+			return 0;
+		}
 		Scenes.Register();
 		UnityHost.LoadScene(0);
 		Console.WriteLine("scene " + (shownScene = 0) + " loaded");

@@ -259,4 +259,10 @@ public static class Scenes
 		go.transform.SetParent(parent, false);
 		return go;
 	}
+
+	/// <summary>The subtitle checker's own scene (not in the build's list): a GameObject with SubtitleTester.</summary>
+	public static void SubtitleChecker()
+	{
+		new GameObject("SubtitleTester").AddComponent<SubtitleTester>();
+	}
 }
