@@ -136,6 +136,8 @@ public class UIO_Subtitles : MGObjectContainer {
 
 	public void EndSubtitles () {
 		Debug.Log("END SUBTITLES");
+		// The fields are made by the first Setup; menu changes end subtitles before any was shown.
+		if (bgA == null) return;
 		bgA.setColor(Color.clear);
 		textFieldA.setColor(Color.clear);
 		textFieldB.setColor(Color.clear);

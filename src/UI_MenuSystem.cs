@@ -67,6 +67,7 @@ public class UI_MenuSystem : MGCoreSystem
         saveIndicator = createObj<UIO_SaveIndicator>("Save Indicator");
         saveIndicator.Initialise();
         createObj<UIO_PlayerRoster>("Player Roster");
+        createObj<UIO_Subtitles>("Subtitles");
 
     }
 
