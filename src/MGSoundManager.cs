@@ -51,7 +51,6 @@ public class MGSoundManager : MonoBehaviour
 
 	public void init ()
 	{
-		_instance = this;
 		_musicSource = gameObject.AddComponent<AudioSource>();
 		_musicSource.volume = _musicVol;
 		_voiceSource = gameObject.AddComponent<AudioSource>();
