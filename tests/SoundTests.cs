@@ -20,7 +20,7 @@ public class SoundTests : TestWorld
 		return sm.GetComponentsInChildren<AudioSource>().FirstOrDefault(s => s.isPlaying && s.clip.name == clip);
 	}
 
-	static string Console_(Action run)
+	static string Logged(Action run)
 	{
 		TextWriter old = Console.Out;
 		StringWriter w = new StringWriter();
@@ -150,14 +150,14 @@ public class SoundTests : TestWorld
 	public void SubtitleCheckerFindsMismatches()
 	{
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "soundtests");
-		Assert.Contains("NO ERRORS!", Console_(() => { Scenes.SubtitleChecker(); Frames(1); }));
+		Assert.Contains("NO ERRORS!", Logged(() => { Scenes.SubtitleChecker(); Frames(1); }));
 
 		DSubtitles row = UnitySheetsData.Subtitles["DS_sound_check"];
 		float[] timings = row.timings;
 		row.timings = timings.Concat(new[] { 3f }).ToArray();
 		try
 		{
-			string log = Console_(() => { Scenes.SubtitleChecker(); Frames(1); });
+			string log = Logged(() => { Scenes.SubtitleChecker(); Frames(1); });
 			Assert.Contains("LENGTH MISMATCH! ID: DS_sound_check\t\t\tContent: 2\tTimings: 3", log);
 		}
 		finally { row.timings = timings; }
