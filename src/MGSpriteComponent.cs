@@ -15,7 +15,6 @@ public class MGSpriteComponent : MonoBehaviour
 
 	public MGSpriteBlueprint spriteData { get { return _spriteData; } }
 	public int frames { get { return _spriteData != null ? _spriteData.frames.Length : 0; } }
-	public int currentFrame { get { return _currentFrame; } }
 
 	/// <summary>Builds a quad of the sprite's size (corners top left, top right, bottom left, bottom right).</summary>
 	public void setSprite(MGSpriteBlueprint inSprite)

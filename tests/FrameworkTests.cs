@@ -184,6 +184,7 @@ public class FrameworkTests : TestWorld
 		Assert.Equal(Color.grey, MGTextField.defaultColor);
 		Assert.Equal(2, assets.botDecalsLink.redDecals.Count);
 		Assert.Single(assets.botDecalsLink.blueDecals);
+		Assert.True(MGAtlasLoader.sheets.ContainsKey("ui_loader"));
 		Frames(1);
 		Assert.True(DSAssets.isInitialised);
 	}
