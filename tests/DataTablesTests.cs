@@ -99,4 +99,27 @@ public class DataTablesTests : TestWorld
 		DTranslation.currentLanguage = DTranslation.Language.english;
 		Assert.Equal("gMainLogo", DTranslation.GetTitleGraphicName());
 	}
+
+	[Fact]
+	public void FontsFollowTheLanguagesScript()
+	{
+		FontLink before = DSAssets.FontLink, fonts = new FontLink();
+		fonts.BlenderMedium = new TMPro.TMP_FontAsset { name = "BlenderMedium" };
+		fonts.BlenderHeavy = new TMPro.TMP_FontAsset { name = "BlenderHeavy" };
+		fonts.DejaVuSans = new TMPro.TMP_FontAsset { name = "DejaVuSans" };
+		fonts.NotoSansCJKsc = new TMPro.TMP_FontAsset { name = "NotoSansCJKsc" };
+		fonts.NotoSansCJKtc = new TMPro.TMP_FontAsset { name = "NotoSansCJKtc" };
+		fonts.NotoSansCJKjp = new TMPro.TMP_FontAsset { name = "NotoSansCJKjp" };
+		fonts.NotoSansCJKkr = new TMPro.TMP_FontAsset { name = "NotoSansCJKkr" };
+		DSAssets.FontLink = fonts;
+		string[] expected = { "BlenderMedium/BlenderHeavy", "BlenderMedium/BlenderHeavy", "NotoSansCJKsc/NotoSansCJKsc", "NotoSansCJKtc/NotoSansCJKtc", "BlenderMedium/BlenderHeavy",
+			"DejaVuSans/DejaVuSans", "BlenderMedium/BlenderHeavy", "BlenderMedium/BlenderHeavy", "NotoSansCJKjp/NotoSansCJKjp", "NotoSansCJKkr/NotoSansCJKkr" };
+		for (int i = 0; i < expected.Length; i++)
+		{
+			DTranslation.currentLanguage = (DTranslation.Language)i;
+			Assert.Equal(expected[i], DTranslation.GetMediumFont().name + "/" + DTranslation.GetHeavyFont().name);
+		}
+		DTranslation.currentLanguage = DTranslation.Language.english;
+		DSAssets.FontLink = before;
+	}
 }
