@@ -30,6 +30,13 @@ public class FrameworkTestScreen : MGUIScreenBase
 		log.Add("arranged " + customInputVal);
 	}
 
+	/// <summary>What a pad press does (UI_Screen_DeathSquared_Base.handleX): the interaction under the collider's name.</summary>
+	public void padPress()
+	{
+		MGUIInteraction ui = _interactions[button.GetComponent<Collider>().name];
+		ui.methodCall(ui);
+	}
+
 	void Tapped(MGUIInteraction uii)
 	{
 		log.Add(uii.currentPhase + " " + uii.stringVal + " " + uii.intVal);
@@ -89,6 +96,9 @@ public class FrameworkTests : TestWorld
 		Input.SetMouse(Vector3.zero, false);
 		core.handleUserInput();
 		Assert.Equal(new[] { "down go 7", "upOutside go 7" }, FrameworkTestScreen.log.GetRange(3, 2));
+		// a pad press fires it as a click
+		first.padPress();
+		Assert.Equal("click go 7", FrameworkTestScreen.log[5]);
 
 		// switching screens: the first closes through its outro, then is destroyed
 		FrameworkTestScreen.log.Clear();
