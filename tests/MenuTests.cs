@@ -190,6 +190,8 @@ public class MenuTests : TestWorld
 		Do("key Escape");
 		Assert.IsType<UI_Screen_MainMenu>(Current);
 
+		Open<UI_Screen_Graphics>();
+		Open<UI_Screen_CommandPrompt_Connected>();
 		Open<UI_Screen_DemoComplete>();
 		Assert.Contains("\"CONGRATULATIONS!\"", Program.Look());
 		Do("key Return");
@@ -390,5 +392,16 @@ public class MenuTests : TestWorld
 		Frames(1);
 		Input.SetTouches();
 		Assert.Equal(Vector2.zero, ui.GetJoystickVector(0));
+
+		// the debug panel's actions
+		Assert.False(ui.debugPanel.activeSelf);
+		ui.ToggleDebugPanel(true);
+		ui.SelectStickConfig(1);
+		Assert.Equal("RADIUS: 160", ui.txtRadius.text);
+		Assert.Equal(Screen.width * 0.6f, ui.joySticks[1].rect.x, 1);
+		ui.UnlockAllLevels();
+		Assert.Equal(1, User.GetInt("UnlockAllLevels"));
+		ui.TogglePlayerBars(false);
+		Assert.All(ui.playerBars, b => Assert.False(b.activeSelf));
 	}
 }
