@@ -58,10 +58,12 @@ public class GE_Engine : MGCoreSystem
 		_instance = this;
 		base.init();
 		_controllerCount = ReInput.controllers.joystickCount;
+		AppMain.OnControllerNumChanged += OnControllerNumChanged;
 	}
 
 	void OnDestroy()
 	{
+		AppMain.OnControllerNumChanged -= OnControllerNumChanged;
 	}
 
 	public void startGame(GAMETYPE inGameType, int inLevelIndex, string inPlaylist)
@@ -74,6 +76,12 @@ public class GE_Engine : MGCoreSystem
 		GE_Settings.resetSession();
 		_sessionTime = 0f;
 		finalGoodEnding = false;
+
+		// The one-time narration cues may play again in this session.
+		if (AudioTriggerManager.Instance != null)
+		{
+			AudioTriggerManager.Instance.Init();
+		}
 
 		loadRoom(inLevelIndex);
 	}
@@ -119,8 +127,13 @@ public class GE_Engine : MGCoreSystem
 		{
 			case DLevel.eVoType.EMAIL:
 				// Play begins when the email screen calls OnCutsceneFinished.
+				UI_MenuSystem.instance.openUIScreen<UI_Screen_Email>(level.cutsceneId);
 				break;
 			case DLevel.eVoType.START:
+				if (!string.IsNullOrEmpty(level.voiceoverSoundId))
+				{
+					MGSoundManager.instance.PlayVoice(level.voiceoverSoundId);
+				}
 				startPlay();
 				break;
 			default:
@@ -164,6 +177,7 @@ public class GE_Engine : MGCoreSystem
 		{
 			return;
 		}
+		UI_MenuSystem.instance.openUIScreen<UI_Screen_Gameplay>(string.Empty);
 		startPlay();
 	}
 
@@ -253,6 +267,7 @@ public class GE_Engine : MGCoreSystem
 		}
 
 		EngineStateChanged(ENGINESTATE.winState);
+		UI_MenuSystem.instance.openUIScreen<UI_Screen_LabReport>(string.Empty);
 	}
 
 	/// <summary>
@@ -283,9 +298,11 @@ public class GE_Engine : MGCoreSystem
 		_state = GE_ENGINESTATE.idle;
 		if (CurrentLevelList == "twoP")
 		{
+			UI_Screen_Gameplay.instance.StartFadeOut();
 		}
 		else
 		{
+			UI_MenuSystem.instance.openUIScreen<UI_Screen_GameOver>(string.Empty);
 		}
 	}
 
@@ -305,6 +322,8 @@ public class GE_Engine : MGCoreSystem
 		{
 			PauseCharacters();
 			MGTime.Pause();
+			UI_Screen_GameInterrupt.controllerDisconnected = true;
+			UI_MenuSystem.instance.openUIScreen<UI_Screen_GameInterrupt>(string.Empty);
 		}
 	}
 }

@@ -9,6 +9,8 @@ public abstract class TestWorld
 	protected TestWorld()
 	{
 		UnityHost.Reset();
+		// game time's pause is the game's own static state (the engine pauses it on a lost joystick)
+		MGTime.Unpause();
 		System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 	}
 

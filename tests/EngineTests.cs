@@ -1,0 +1,203 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The game engine through the main scene and the start's typed commands.</summary>
+public class EngineTests : TestWorld
+{
+	public EngineTests()
+	{
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "engineTests");
+		if (Directory.Exists(Application.persistentDataPath)) Directory.Delete(Application.persistentDataPath, true);
+		Scenes.Register();
+		UnityHost.LoadScene(0);
+		for (int i = 0; i < 1200 && !(Screen is UI_Screen_ModeSelect); i++) Frames(1);
+	}
+
+	static MGUIScreenBase Screen { get { return UI_MenuSystem.instance == null ? null : UI_MenuSystem.instance.getCurrentScreen(); } }
+	static GE_Engine Engine { get { return GE_Engine.instance; } }
+	static void Run(string command) { Assert.True(Program.Run(command), command); }
+
+	// What level select does with a picked level.
+	static void Pick(GAMETYPE type, int index, string list)
+	{
+		AppMain.instance.setState(MAINSTATE.game);
+		GE_Engine.instance.startGame(type, index, list);
+		Frames(2);
+	}
+
+	[Fact]
+	public void StoryRoomPlaysPausesResumesAndExits()
+	{
+		Run("joysticks 1");
+		Pick(GAMETYPE.twoP, 0, "twoP");
+		Assert.IsType<UI_Screen_Gameplay>(Screen);
+		Assert.Equal(GE_ENGINESTATE.play, Engine.CurrentState);
+		Assert.Equal("twoPlayer_01_circles", Engine.currentRoom.name);
+		Assert.Equal(2, Engine.players.Count);
+		Assert.Equal("twoPlayer_01_circles", UserDataManager.PrimaryUser.GetString("lastLevel"));
+
+		// time runs and the red robot follows its stick
+		GE_PlayerBase red = Engine.players[0];
+		float x = red.x;
+		Rewired.ReInput.players.GetPlayer(0).SetAxis("Move Horizontal", 1f);
+		Seconds(1f);
+		Assert.InRange(Engine.roomTime, 0.9f, 1.1f);
+		Assert.True(red.x > x + 3f);
+
+		// paused: time and robots stop; the screen shows the room's number and name
+		Run("pad Start");
+		Assert.IsType<UI_Screen_Pause>(Screen);
+		string look = Program.Look();
+		Assert.Contains("\"01\"", look);
+		Assert.Contains("CIRCLES", look);
+		float t = Engine.roomTime;
+		x = red.x;
+		Seconds(1f);
+		Assert.Equal(t, Engine.roomTime);
+		Assert.Equal(x, red.x);
+		Rewired.ReInput.players.GetPlayer(0).SetAxis("Move Horizontal", 0f);
+
+		// resume returns to play
+		Run("pad ActionCircle");
+		Assert.IsType<UI_Screen_Gameplay>(Screen);
+		Seconds(0.5f);
+		Assert.True(Engine.roomTime > t + 0.3f);
+
+		// exit from a first story level never completed goes to mode select
+		Run("pad Start");
+		Run("pad dpadDown");
+		Run("pad ActionX");
+		Assert.Equal(MAINSTATE.menu, AppMain.instance.currentState);
+		Assert.IsType<UI_Screen_ModeSelect>(Screen);
+	}
+
+	[Fact]
+	public void DeathsAndWinAreRecordedAndTheNextRoomLoads()
+	{
+		AppMain.instance.displayDeathCounter = true;
+		Pick(GAMETYPE.twoP, 0, "twoP");
+		GE_PlayerBase red = Engine.players[0];
+		Vector3 start = red.transform.position;
+		red.transform.position = start + Vector3.one;
+
+		Run("kill red");
+		Assert.Equal(1, Engine.redDeathsInLevel);
+		Assert.Equal(0, Engine.blueDeathsInLevel);
+		Assert.Equal(1, GE_Settings.deathsInSession);
+		Assert.Equal(1, UserDataManager.PrimaryUser.GetInt("totalDeaths"));
+		Assert.Equal(start, red.transform.position);
+		// the HUD's death counter fades in
+		Seconds(1.5f);
+		Assert.Contains("\"01\"", Program.Look());
+
+		for (int i = 0; i < 3; i++) Run("kill blue");
+		Seconds(1f);
+		Run("win");
+		Assert.IsType<UI_Screen_LabReport>(Screen);
+		Assert.NotEqual(GE_ENGINESTATE.play, Engine.CurrentState);
+		int seconds = (int)System.Math.Ceiling(Engine.roomTime);
+		int user = UserDataManager.primaryUserId;
+		Assert.Equal(seconds, GE_Settings.getLevelTime("twoPlayer_01_circles", user));
+		Assert.Equal(1, GE_Settings.getNumDeaths("twoPlayer_01_circles", INTERACTION_COLOR.red, user));
+		Assert.Equal(3, GE_Settings.getNumDeaths("twoPlayer_01_circles", INTERACTION_COLOR.blue, user));
+		Assert.Equal(new[] { 0, 1, 0, 0 }, Engine.GetPlayerRatings());
+		Seconds(3f);
+		string look = Program.Look();
+		Assert.Contains("CIRCLES", look);
+		Assert.Contains("\"" + DPlayerReview.verdicts[0] + "\"", look);
+		Assert.Contains("\"" + DPlayerReview.verdicts[1] + "\"", look);
+
+		// X: the next room, with its time unlocked in level select's terms
+		Run("pad ActionX");
+		Assert.IsType<UI_Screen_Gameplay>(Screen);
+		Assert.Equal(1, Engine.roomNum);
+		Assert.Equal("twoPlayer_02_justStandOnTheCircles", Engine.currentRoom.name);
+		Assert.Equal(0, Engine.redDeathsInLevel);
+		Assert.Equal(1, GE_Settings.GetFurthestLevelCompleted("twoP", user));
+
+		// a room won with no deaths counts for the perfect streak; a death resets it
+		Seconds(0.5f);
+		Run("win");
+		Assert.Equal(1, UserDataManager.PrimaryUser.GetInt("perfectLevelStreak"));
+		Run("pad ActionX");
+		Run("kill blue");
+		Assert.Equal(0, UserDataManager.PrimaryUser.GetInt("perfectLevelStreak"));
+	}
+
+	[Fact]
+	public void RatingsFollowTheLevelsTiers()
+	{
+		int[] tiers = { 3, 6, 9 };
+		Assert.Equal(0, DPlayerReview.GetRating(2, tiers));
+		Assert.Equal(1, DPlayerReview.GetRating(3, tiers));
+		Assert.Equal(2, DPlayerReview.GetRating(8, tiers));
+		Assert.Equal(3, DPlayerReview.GetRating(40, tiers));
+		Assert.Equal(new[] { DPlayerReview.verdicts[3], DPlayerReview.verdicts[0] }, DPlayerReview.GetDisplayStrings(new[] { 3, 0, 2, 2 }));
+	}
+
+	[Fact]
+	public void EmailLevelPlaysAfterItsEmail()
+	{
+		Pick(GAMETYPE.twoP, 14, "twoP");
+		Assert.IsType<UI_Screen_Email>(Screen);
+		Assert.Equal("Orbital", Engine.currentRoom.level.displayName);
+		Seconds(1f);
+		Assert.Equal(GE_ENGINESTATE.idle, Engine.CurrentState);
+		Assert.Equal(0f, Engine.roomTime);
+
+		Run("pad ActionX");
+		Assert.IsType<UI_Screen_Gameplay>(Screen);
+		Assert.Equal(GE_ENGINESTATE.play, Engine.CurrentState);
+	}
+
+	[Fact]
+	public void EndOfAPartyListShowsTheGameOverReport()
+	{
+		Pick(GAMETYPE.fourP, 39, "fourP");
+		Assert.Equal(4, Engine.players.Count);
+		Run("kill yellow");
+		Seconds(2f);
+		Run("win");
+		Run("pad ActionX");
+		Assert.IsType<UI_Screen_GameOver>(Screen);
+		Assert.True(Engine.sessionTime > 2f);
+		Assert.Contains("\"00:02\"", Program.Look());
+		Run("pad ActionX");
+		Assert.IsType<UI_Screen_ModeSelect>(Screen);
+		Assert.Equal(MAINSTATE.menu, AppMain.instance.currentState);
+	}
+
+	[Fact]
+	public void EndOfTheStoryFadesToTheEndCredits()
+	{
+		Pick(GAMETYPE.twoP, 79, "twoP");
+		Run("win");
+		Run("pad ActionX");
+		Assert.IsType<UI_Screen_Gameplay>(Screen);
+		Assert.True(((UI_Screen_Gameplay)Screen).isFadingOut);
+		for (int i = 0; i < 6000 && !(Screen is UI_Screen_EndCredits); i++) Frames(1);
+		Assert.IsType<UI_Screen_EndCredits>(Screen);
+	}
+
+	[Fact]
+	public void LosingTheJoystickInterruptsPlayUntilItIsBack()
+	{
+		Run("joysticks 1");
+		Pick(GAMETYPE.twoP, 0, "twoP");
+		Run("joysticks 0");
+		Assert.IsType<UI_Screen_GameInterrupt>(Screen);
+		Assert.True(UI_Screen_GameInterrupt.controllerDisconnected);
+		float t = Engine.roomTime;
+		Seconds(0.5f);
+		Assert.Equal(t, Engine.roomTime);
+		Run("pad ActionX");
+		Assert.IsType<UI_Screen_GameInterrupt>(Screen);
+
+		Run("joysticks 1");
+		Run("pad ActionX");
+		Assert.IsType<UI_Screen_Gameplay>(Screen);
+		Seconds(0.5f);
+		Assert.True(Engine.roomTime > t);
+	}
+}
