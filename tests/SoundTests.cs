@@ -150,14 +150,14 @@ public class SoundTests : TestWorld
 	public void SubtitleCheckerFindsMismatches()
 	{
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "soundtests");
-		Assert.Contains("NO ERRORS!", Logged(() => { Scenes.SubtitleChecker(); Frames(1); }));
+		Assert.Contains("NO ERRORS!", Logged(() => Program.Main(new[] { "subtitles" })));
 
 		DSubtitles row = UnitySheetsData.Subtitles["DS_sound_check"];
 		float[] timings = row.timings;
 		row.timings = timings.Concat(new[] { 3f }).ToArray();
 		try
 		{
-			string log = Logged(() => { Scenes.SubtitleChecker(); Frames(1); });
+			string log = Logged(() => Program.Main(new[] { "subtitles" }));
 			Assert.Contains("LENGTH MISMATCH! ID: DS_sound_check\t\t\tContent: 2\tTimings: 3", log);
 		}
 		finally { row.timings = timings; }
