@@ -55,12 +55,12 @@ public static class Scenes
 
 		GameObject triggers = new GameObject("AudioTriggerManager");
 		AudioTriggerManager atm = triggers.AddComponent<AudioTriggerManager>();
-		atm.dancing = Trigger("DS_dancing", -1);
-		atm.carryMe = Trigger("DS_carryMe", -1);
-		atm.explode = Trigger("DS_explode", -1);
-		atm.teleport = Trigger("DS_teleport", -1);
-		atm.pushblock = Trigger("DS_pushblock", -1);
-		atm.killSelf = Trigger("DS_killSelf", -1);
+		atm.dancing = Trigger("DS_wow_dancing", -1);
+		atm.carryMe = Trigger("DS_wow_carryme", -1);
+		atm.explode = Trigger("DS_wow_explode", -1);
+		atm.teleport = Trigger("DS_wow_teleport", -1);
+		atm.pushblock = Trigger("DS_wow_pushblock", -1);
+		atm.killSelf = Trigger("DS_wow_selfkill", -1);
 
 		MobileUI();
 		appObj.SetActive(true);
