@@ -75,6 +75,8 @@ public class MenuTests : TestWorld
 		Assert.Contains(Copy(UnitySheetsData.Copy.txt_ui_2pWarning), Program.Look());
 		Do("key Return");
 		Assert.IsType<UI_Screen_ModeSelect>(Current);
+		Do("key UpArrow");
+		Assert.DoesNotContain(Copy(UnitySheetsData.Copy.txt_ui_2pWarning), Program.Look());
 		Do("key Escape");
 		Assert.True(UnityHost.quitRequested);
 	}
