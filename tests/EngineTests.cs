@@ -29,8 +29,8 @@ public class EngineTests : TestWorld
 	[Fact]
 	public void StoryRoomPlaysPausesResumesAndExits()
 	{
-		Run("joysticks 1");
-		Pick(GAMETYPE.twoP, 0, "twoP");
+		// mode select: story; level select: the first row
+		foreach (string c in new[] { "key DownArrow", "key Return", "3", "key DownArrow", "key Return", "1" }) Run(c);
 		Assert.IsType<UI_Screen_Gameplay>(Screen);
 		Assert.Equal(GE_ENGINESTATE.play, Engine.CurrentState);
 		Assert.Equal("twoPlayer_01_circles", Engine.currentRoom.name);
@@ -39,10 +39,10 @@ public class EngineTests : TestWorld
 
 		// time runs and the red robot follows its stick
 		GE_PlayerBase red = Engine.players[0];
-		float x = red.x;
+		float x = red.x, t = Engine.roomTime;
 		Rewired.ReInput.players.GetPlayer(0).SetAxis("Move Horizontal", 1f);
 		Seconds(1f);
-		Assert.InRange(Engine.roomTime, 0.9f, 1.1f);
+		Assert.InRange(Engine.roomTime - t, 0.9f, 1.1f);
 		Assert.True(red.x > x + 3f);
 
 		// paused: time and robots stop; the screen shows the room's number and name
@@ -51,7 +51,7 @@ public class EngineTests : TestWorld
 		string look = Program.Look();
 		Assert.Contains("\"01\"", look);
 		Assert.Contains("CIRCLES", look);
-		float t = Engine.roomTime;
+		t = Engine.roomTime;
 		x = red.x;
 		Seconds(1f);
 		Assert.Equal(t, Engine.roomTime);
@@ -66,8 +66,9 @@ public class EngineTests : TestWorld
 
 		// exit from a first story level never completed goes to mode select
 		Run("pad Start");
-		Run("pad dpadDown");
-		Run("pad ActionX");
+		Run("key DownArrow");
+		Run("key DownArrow");
+		Run("key Return");
 		Assert.Equal(MAINSTATE.menu, AppMain.instance.currentState);
 		Assert.IsType<UI_Screen_ModeSelect>(Screen);
 	}
@@ -134,6 +135,36 @@ public class EngineTests : TestWorld
 		Assert.Equal(2, DPlayerReview.GetRating(8, tiers));
 		Assert.Equal(3, DPlayerReview.GetRating(40, tiers));
 		Assert.Equal(new[] { DPlayerReview.verdicts[3], DPlayerReview.verdicts[0] }, DPlayerReview.GetDisplayStrings(new[] { 3, 0, 2, 2 }));
+	}
+
+	[Fact]
+	public void DecalsAndHatsCycleThroughWhatThePlayerHas()
+	{
+		GameObject body = new GameObject("bot");
+		body.AddComponent<MeshRenderer>().material = new Material((Shader)null);
+		GE_PlayerBase bot = body.AddComponent<GE_RedPlayer>();
+		// 12 decals, none of the last 10 found: two to choose, and none (-1)
+		int[] decals = new int[4];
+		for (int i = 0; i < 4; i++) { bot.cycleDecal(1); decals[i] = GE_Settings.getDecalChoice(INTERACTION_COLOR.red); }
+		Assert.Equal(new[] { 0, 1, -1, 0 }, decals);
+		bot.cycleDecal(-1);
+		bot.cycleDecal(-1);
+		Assert.Equal(1, GE_Settings.getDecalChoice(INTERACTION_COLOR.red));
+		Assert.Equal(DSAssets.instance.botDecalsLink.GetDecal(1, INTERACTION_COLOR.red), bot.GetComponentInChildren<MeshRenderer>().material.GetTexture("_DecalTex"));
+
+		// four hats, then none
+		for (int i = 0; i < 4; i++) bot.CycleHats();
+		Assert.Equal(3, bot.getHatChoice());
+		Assert.NotNull(bot.hat);
+		bot.CycleHats();
+		Assert.Equal(-1, bot.getHatChoice());
+		Assert.Null(bot.hat);
+
+		// a new robot puts on the saved choices
+		bot.CycleHats();
+		GE_PlayerBase other = new GameObject("other").AddComponent<GE_RedPlayer>();
+		other.secondaryInit();
+		Assert.Equal(DSAssets.HatLink.GetHatTexture(0, INTERACTION_COLOR.red), other.hat.GetComponent<MeshRenderer>().material.GetTexture("_MainTex"));
 	}
 
 	[Fact]
