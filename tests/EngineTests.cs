@@ -180,6 +180,14 @@ public class EngineTests : TestWorld
 		Run("pad ActionX");
 		Assert.IsType<UI_Screen_Gameplay>(Screen);
 		Assert.Equal(GE_ENGINESTATE.play, Engine.CurrentState);
+
+		// unskipped, play begins after the email's duration (18 s) and its outro
+		Engine.startGame(GAMETYPE.twoP, 14, "twoP");
+		Seconds(17f);
+		Assert.IsType<UI_Screen_Email>(Screen);
+		Seconds(2.5f);
+		Assert.IsType<UI_Screen_Gameplay>(Screen);
+		Assert.Equal(GE_ENGINESTATE.play, Engine.CurrentState);
 	}
 
 	[Fact]
