@@ -13,6 +13,11 @@ public class CALVAVEX_ScoresAndAchievements_Android : CALVAVEX_ScoresAndAchievem
         GooglePlayConnection.Instance.Connect();
     }
 
+	protected override void L_SetUpCallbacks()
+	{
+		GooglePlayManager.ActionAchievementsLoaded += OnAchievementsLoaded;
+	}
+
 	protected override bool L_IsConnected()
     {
         return GooglePlayConnection.State == GPConnectionState.STATE_CONNECTED;

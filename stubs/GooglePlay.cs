@@ -1,6 +1,7 @@
 // Stand-in for the Google Play Games plugin (Stan's Assets' Android Native: GooglePlayConnection,
 // GooglePlayManager, GooglePlusAPI, SA_Singleton): a plain local sign-in, and achievements kept by id
-// on this device. Signed out until Connect() is called.
+// on this device. There is no account on this machine: Connect() fails and stays signed out unless a test
+// has set localAccount.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -33,7 +34,8 @@ public enum GPConnectionState
 
 public enum GP_ConnectionResultCode
 {
-	SUCCESS
+	SUCCESS,
+	SIGN_IN_REQUIRED
 }
 
 public class GooglePlayConnectionResult
@@ -75,13 +77,23 @@ public class GooglePlayConnection : SA_Singleton<GooglePlayConnection>
 	public static GPConnectionState State { get { return Instance._state; } }
 	public bool IsConnected { get { return _state == GPConnectionState.STATE_CONNECTED; } }
 
-	// Signs the local account in at once and reports it.
+	// The account a sign-in would use; none unless a test sets one.
+	public static string localAccount;
+
+	// Signs the local account in at once and reports it, then loads the achievements.
 	public void Connect()
 	{
+		if (localAccount == null)
+		{
+			Debug.Log("Google Play: no account to sign in with");
+			ActionConnectionResultReceived(new GooglePlayConnectionResult(GP_ConnectionResultCode.SIGN_IN_REQUIRED));
+			return;
+		}
 		_state = GPConnectionState.STATE_CONNECTED;
-		GooglePlusAPI.Instance.account = Environment.UserName;
-		Debug.Log("Google Play: connected as " + GooglePlusAPI.Instance.account);
+		GooglePlusAPI.Instance.account = localAccount;
+		Debug.Log("Google Play: connected as " + localAccount);
 		ActionConnectionResultReceived(new GooglePlayConnectionResult(GP_ConnectionResultCode.SUCCESS));
+		GooglePlayManager.LoadAchievements();
 	}
 
 	public void Disconnect()
@@ -109,6 +121,11 @@ public class GooglePlayManager : SA_Singleton<GooglePlayManager>
 	List<GPAchievement> _achievements = new List<GPAchievement>();
 
 	public List<GPAchievement> Achievements { get { return _achievements; } }
+
+	internal static void LoadAchievements()
+	{
+		ActionAchievementsLoaded(new GooglePlayResult(true, "loaded " + Instance._achievements.Count));
+	}
 
 	public void UnlockAchievementById(string achievementId)
 	{

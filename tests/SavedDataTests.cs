@@ -16,6 +16,7 @@ public class SavedDataTests : TestWorld
 		GE_Settings.resetSession();
 		new GameObject("engine").AddComponent<GE_Engine>().currentGameType = GAMETYPE.twoP;
 		GE_Engine.CurrentLevelList = "twoP";
+		GooglePlayConnection.localAccount = signIn ? "tester" : null;
 		if (signIn)
 		{
 			CALVAVEX_ScoresAndAchievements.Init();
@@ -134,7 +135,10 @@ public class SavedDataTests : TestWorld
 	{
 		setUp(signIn: false);
 		UserDataManager.LoadUserData(0);
-		Assert.False(GooglePlayConnection.Instance.IsConnected);
+		GooglePlayConnection.localAccount = null;
+		CALVAVEX_ScoresAndAchievements.Init();
+		Assert.False(CALVAVEX_ScoresAndAchievements.IsConnected());
+		GooglePlayConnection.localAccount = "tester";
 		CALVAVEX_ScoresAndAchievements.Init();
 		Assert.True(CALVAVEX_ScoresAndAchievements.IsConnected());
 
