@@ -12,7 +12,8 @@ public class MenuTests : TestWorld
 	/// <summary>The main scene from a fresh data folder; by default run until mode select is open.</summary>
 	static void Boot(bool toModeSelect = true)
 	{
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "menutests", Guid.NewGuid().ToString("N"));
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "menutests");
+		if (Directory.Exists(Application.persistentDataPath)) Directory.Delete(Application.persistentDataPath, true);
 		Scenes.Register();
 		UnityHost.LoadScene(1);
 		if (toModeSelect) Seconds(4f);
