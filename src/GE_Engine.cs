@@ -55,7 +55,6 @@ public class GE_Engine : MGCoreSystem
 
 	public override void init()
 	{
-		_instance = this;
 		base.init();
 		_controllerCount = ReInput.controllers.joystickCount;
 		AppMain.OnControllerNumChanged += OnControllerNumChanged;
