@@ -201,7 +201,9 @@ public class EngineTests : TestWorld
 		Run("pad ActionX");
 		Assert.IsType<UI_Screen_GameOver>(Screen);
 		Assert.True(Engine.sessionTime > 2f);
-		Assert.Contains("\"00:02\"", Program.Look());
+		string look = Program.Look();
+		Assert.Contains("\"00:02\"", look);
+		Assert.Contains("\"1\"", look);
 		Run("pad ActionX");
 		Assert.IsType<UI_Screen_ModeSelect>(Screen);
 		Assert.Equal(MAINSTATE.menu, AppMain.instance.currentState);
