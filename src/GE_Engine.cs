@@ -183,7 +183,7 @@ public class GE_Engine : MGCoreSystem
 	/// <summary>
 	/// Moves the robots while playing and not paused (AppMain calls it when the menu used no input).
 	/// </summary>
-	public new bool handleUserInput()
+	public override bool handleUserInput()
 	{
 		if (_state != GE_ENGINESTATE.play || _charactersPaused)
 		{

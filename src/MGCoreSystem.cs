@@ -102,7 +102,7 @@ public class MGCoreSystem : MonoBehaviour
 	/// Hands the frame's touches (or, without touches, the left mouse button) to the open current
 	/// screen. True when the screen used the input.
 	/// </summary>
-	public bool handleUserInput()
+	public virtual bool handleUserInput()
 	{
 		bool used = false;
 		if (Input.touchCount > 0)
