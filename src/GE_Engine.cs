@@ -252,8 +252,8 @@ public class GE_Engine : MGCoreSystem
 		_state = GE_ENGINESTATE.idle;
 		DLevel level = _currentRoom.level;
 
-		// Whole seconds, rounded up: a time of 0 would count as never completed.
-		GE_Settings.setLevelTime(level, (int)Math.Ceiling(_roomTime), currentGameType);
+		// Whole seconds as the lab report shows them, at least 1: a time of 0 would count as never completed.
+		GE_Settings.setLevelTime(level, Mathf.Max(Mathf.FloorToInt(_roomTime), 1), currentGameType);
 		int deaths = 0;
 		foreach (GE_PlayerBase player in _players)
 		{

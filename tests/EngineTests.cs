@@ -64,6 +64,15 @@ public class EngineTests : TestWorld
 		Seconds(0.5f);
 		Assert.True(Engine.roomTime > t + 0.3f);
 
+		// focus lost and back: paused
+		UnityHost.SetFocus(false);
+		UnityHost.SetFocus(true);
+		t = Engine.roomTime;
+		Frames(3);
+		Assert.IsType<UI_Screen_Pause>(Screen);
+		Assert.Equal(t, Engine.roomTime);
+		Run("pad ActionCircle");
+
 		// exit from a first story level never completed goes to mode select
 		Run("pad Start");
 		Run("key DownArrow");
@@ -97,7 +106,7 @@ public class EngineTests : TestWorld
 		Run("win");
 		Assert.IsType<UI_Screen_LabReport>(Screen);
 		Assert.NotEqual(GE_ENGINESTATE.play, Engine.CurrentState);
-		int seconds = (int)System.Math.Ceiling(Engine.roomTime);
+		int seconds = (int)Engine.roomTime;
 		int user = UserDataManager.primaryUserId;
 		Assert.Equal(seconds, GE_Settings.getLevelTime("twoPlayer_01_circles", user));
 		Assert.Equal(1, GE_Settings.getNumDeaths("twoPlayer_01_circles", INTERACTION_COLOR.red, user));
@@ -106,6 +115,7 @@ public class EngineTests : TestWorld
 		Seconds(3f);
 		string look = Program.Look();
 		Assert.Contains("CIRCLES", look);
+		Assert.Contains("\"" + MGTools.buildFullTimeCodeFromSeconds(seconds) + "\"", look);
 		Assert.Contains("\"" + DPlayerReview.verdicts[0] + "\"", look);
 		Assert.Contains("\"" + DPlayerReview.verdicts[1] + "\"", look);
 
@@ -124,6 +134,10 @@ public class EngineTests : TestWorld
 		Run("pad ActionX");
 		Run("kill blue");
 		Assert.Equal(0, UserDataManager.PrimaryUser.GetInt("perfectLevelStreak"));
+
+		// exit from any other room goes to level select
+		foreach (string c in new[] { "pad Start", "key DownArrow", "key DownArrow", "key Return" }) Run(c);
+		Assert.IsType<UI_Screen_LevelSelect>(Screen);
 	}
 
 	[Fact]
