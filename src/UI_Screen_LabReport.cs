@@ -282,7 +282,7 @@ public class UI_Screen_LabReport : UI_Screen_DeathSquared_Base
 		
 		// Pads single-digit room numbers to two digits, e.g. 7 becomes "07" while 12 stays "12"; a
 		// negative number would still get a leading zero.
-		var levelNumber = GE_Engine.instance.roomNum > 9 ? GE_Engine.instance.roomNum.ToString() : "0" + GE_Engine.instance.roomNum.ToString();
+		var levelNumber = (GE_Engine.instance.roomNum + 1) > 9 ? (GE_Engine.instance.roomNum + 1).ToString() : "0" + (GE_Engine.instance.roomNum + 1).ToString();
 		
 		// Level Num
 		var levelNum = createText(levelNumber, DSAssets.FS_G4, MGTextField.hAlign.left, type: DSColors.UIDarkerGrey, font: DSAssets.FontLink.BlenderHeavy, syncOffset: 0);

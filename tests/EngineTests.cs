@@ -115,6 +115,7 @@ public class EngineTests : TestWorld
 		Seconds(3f);
 		string look = Program.Look();
 		Assert.Contains("CIRCLES", look);
+		Assert.Contains("\"01\"", look);
 		Assert.Contains("\"" + MGTools.buildFullTimeCodeFromSeconds(seconds) + "\"", look);
 		Assert.Contains("\"" + DPlayerReview.verdicts[0] + "\"", look);
 		Assert.Contains("\"" + DPlayerReview.verdicts[1] + "\"", look);
