@@ -144,10 +144,10 @@ public class MGUIObject : MGBaseObject
 		step.fromPos = transform.localPosition + offset;
 	}
 
-	/// <summary>Scales the object from scale back to its present scale.</summary>
+	/// <summary>Scales the object from its scale when the step starts to scale.</summary>
 	public void addScaleAnimation(Vector3 scale, float duration, float? delay, AnimationCurve curve)
 	{
-		addAnimationStep(null, null, null, null, scale, null, null, null, duration, delay, curve);
+		addAnimationStep(null, null, null, null, null, scale, null, null, duration, delay, curve);
 	}
 
 	/// <summary>Fades from transparent up to inColor.</summary>

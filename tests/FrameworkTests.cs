@@ -139,7 +139,7 @@ public class FrameworkTests : TestWorld
 		Seconds(0.6f);
 		Assert.InRange(obj.s, 0.05f, 0.95f);
 		Seconds(0.5f);
-		Assert.Equal(1f, obj.s, 3);
+		Assert.Equal(0f, obj.s, 3);
 	}
 
 	[Fact]
