@@ -80,23 +80,6 @@ namespace UnitySheetsDataTypes {
 			return false;
 		}
 
-		public Subtitles[] ToArray(){
-			return _rows;
-		}
-
-		public Subtitles Random(){
-			return _rows[UnityEngine.Random.Range(0,_rows.Length)];
-		}
-
-		public Subtitles DS_sound_check{ get{ return _rows[0]; } }
-		public Subtitles DEMO_end{ get{ return _rows[1]; } }
-		public Subtitles DEMO_endscreen{ get{ return _rows[2]; } }
-		public Subtitles DS_email_lunchtheft{ get{ return _rows[3]; } }
-		public Subtitles DS_email_karaoke{ get{ return _rows[4]; } }
-		public Subtitles DS_email_volunteers{ get{ return _rows[5]; } }
-		public Subtitles DS_email_relations{ get{ return _rows[6]; } }
-		public Subtitles DS_email_picnic{ get{ return _rows[7]; } }
-
 		private class SheetEnumerator:System.Collections.IEnumerator{
 			private SheetSubtitles t;
 			private int idx=-1;

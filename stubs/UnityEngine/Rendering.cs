@@ -64,7 +64,6 @@ namespace UnityEngine
 	{
 		public bool enabled { get; set; } = true;
 		public Material material { get; set; }
-		public Material sharedMaterial { get { return material; } set { material = value; } }
 		public bool receiveShadows { get; set; } = true;
 		public Rendering.ShadowCastingMode shadowCastingMode { get; set; } = Rendering.ShadowCastingMode.On;
 		public Bounds bounds
@@ -88,7 +87,6 @@ namespace UnityEngine
 		static readonly Dictionary<string, float> globals = new Dictionary<string, float>();
 		public static Shader Find(string name) { return new Shader { name = name }; }
 		public static void SetGlobalFloat(string name, float value) { globals[name] = value; }
-		public static float GetGlobalFloat(string name) { return globals.TryGetValue(name, out float v) ? v : 0f; }
 	}
 
 	public class Material : Object
@@ -104,7 +102,6 @@ namespace UnityEngine
 			foreach (var kv in source.floats) floats[kv.Key] = kv.Value;
 			foreach (var kv in source.textures) textures[kv.Key] = kv.Value;
 		}
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 		public void SetFloat(string name, float value) { floats[name] = value; }
 		public float GetFloat(string name) { return floats.TryGetValue(name, out float v) ? v : 0f; }
 		public void SetTexture(string name, Texture value) { textures[name] = value; }
@@ -148,9 +145,7 @@ namespace UnityEngine
 		public float orthographicSize { get; set; } = 5f;
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-		public Color backgroundColor { get; set; }
 		public float depth { get; set; }
-		public int cullingMask { get; set; } = -1;
 		/// <summary>Orthographic projection from pixels (origin bottom left) to world units.</summary>
 		public Vector3 ScreenToWorldPoint(Vector3 position)
 		{
@@ -168,7 +163,6 @@ namespace UnityEngine
 
 	public sealed class Light : Behaviour
 	{
-		public float intensity { get; set; } = 1f;
 	}
 
 	public class Collider : Component
