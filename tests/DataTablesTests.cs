@@ -71,7 +71,7 @@ public class DataTablesTests : TestWorld
 	public void ColorToHexGivesRRGGBB()
 	{
 		Assert.Equal("FF8000", ExtentionsColor.ColorToHex_24bit(new Color(1f, 0.5f, 0f, 0.3f)));
-		Assert.Equal("FF0033", ExtentionsColor.ColorToHex_24bit(new Color(2f, -1f, 0.2f)));
+		Assert.Equal("FF0033", ExtentionsColor.ColorToHex_24bit(new Color(2f, -1f, 0.2f, 1f)));
 	}
 
 	[Fact]
