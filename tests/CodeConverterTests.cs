@@ -50,7 +50,7 @@ public class CodeConverterTests
 		try
 		{
 			Directory.SetCurrentDirectory(dir);
-			CodeConverter.convertCode();
+			Program.Main(new[] { "convert" });
 		}
 		finally
 		{
