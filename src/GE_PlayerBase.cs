@@ -131,7 +131,7 @@ public class GE_PlayerBase : MGBaseObject
 	}
 
 	/// <summary>
-	/// Moves on the floor by the controller's Move axes for inDeltaTime seconds.
+	/// Moves on the floor by the controller's Move axes (and its virtual stick) for inDeltaTime seconds.
 	/// </summary>
 	public void handleMove(float inDeltaTime)
 	{
@@ -140,6 +140,12 @@ public class GE_PlayerBase : MGBaseObject
 			return;
 		}
 		Vector3 move = new Vector3(_controller.GetAxis("Move Horizontal"), 0f, _controller.GetAxis("Move Vertical"));
+		// On a touch screen the red and blue robots also follow their virtual sticks (joystick 0 red, 1 blue).
+		if (mobileGameplayUI.Instance != null && interactionColor <= INTERACTION_COLOR.blue)
+		{
+			Vector2 stick = mobileGameplayUI.Instance.GetJoystickVector((int)interactionColor);
+			move += new Vector3(stick.x, 0f, stick.y);
+		}
 		transform.position = transform.position + move * (moveSpeed * inDeltaTime);
 	}
 }

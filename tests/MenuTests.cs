@@ -391,6 +391,10 @@ public class MenuTests : TestWorld
 		Vector2 v = ui.GetJoystickVector(0);
 		Assert.True(v.x > 0.4f && Mathf.Abs(v.y) < 0.01f, v.ToString());
 		Assert.Equal(Vector2.zero, ui.GetJoystickVector(1));
+		// the red robot follows it
+		float x = GE_Engine.instance.players[0].x;
+		Frames(10);
+		Assert.True(GE_Engine.instance.players[0].x > x);
 		Input.SetTouches(new Touch { fingerId = 3, position = start, phase = TouchPhase.Ended });
 		Frames(1);
 		Input.SetTouches();
