@@ -38,6 +38,8 @@ public class GE_Engine : MGCoreSystem
 	GE_ENGINESTATE _state = GE_ENGINESTATE.idle;
 	bool _charactersPaused;
 	int _controllerCount;
+	// The story's last room is done: the HUD fades out to the end credits.
+	bool _storyOver;
 
 	public GE_DeathRoom currentRoom { get { return _currentRoom; } }
 	public GE_ENGINESTATE CurrentState { get { return _state; } }
@@ -75,6 +77,7 @@ public class GE_Engine : MGCoreSystem
 		GE_Settings.resetSession();
 		_sessionTime = 0f;
 		finalGoodEnding = false;
+		_storyOver = false;
 
 		// The one-time narration cues may play again in this session.
 		if (AudioTriggerManager.Instance != null)
@@ -205,6 +208,12 @@ public class GE_Engine : MGCoreSystem
 			_roomTime += MGTime.deltaTime;
 			_sessionTime += MGTime.deltaTime;
 		}
+
+		// A pause during the fade-out closes the HUD; back on it, the fade starts again.
+		if (_storyOver && UI_Screen_Gameplay.instance != null && !UI_Screen_Gameplay.instance.isFadingOut)
+		{
+			UI_Screen_Gameplay.instance.StartFadeOut();
+		}
 	}
 
 	public void PauseCharacters()
@@ -297,6 +306,7 @@ public class GE_Engine : MGCoreSystem
 		_state = GE_ENGINESTATE.idle;
 		if (CurrentLevelList == "twoP")
 		{
+			_storyOver = true;
 			UI_Screen_Gameplay.instance.StartFadeOut();
 		}
 		else

@@ -232,6 +232,10 @@ public class EngineTests : TestWorld
 		Run("pad ActionX");
 		Assert.IsType<UI_Screen_Gameplay>(Screen);
 		Assert.True(((UI_Screen_Gameplay)Screen).isFadingOut);
+		// a pause during the fade doesn't end it
+		Run("pad Start");
+		Run("pad ActionCircle");
+		Assert.True(((UI_Screen_Gameplay)Screen).isFadingOut);
 		for (int i = 0; i < 6000 && !(Screen is UI_Screen_EndCredits); i++) Frames(1);
 		Assert.IsType<UI_Screen_EndCredits>(Screen);
 	}
