@@ -29,11 +29,6 @@ public static class Program
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		if (args.Length > 0 && args[0] == "convert")
 		{
-			if (!System.IO.Directory.Exists("objc"))
-			{
-				Console.WriteLine("convert: no ./objc folder here (put each .h/.m pair in a subfolder of it)");
-				return 1;
-			}
 			CodeConverter.convertCode();
 			return 0;
 		}
