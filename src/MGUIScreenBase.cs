@@ -166,9 +166,10 @@ public class MGUIScreenBase : MGObjectContainer
 
 	/// <summary>
 	/// Makes inObj a tap target: it gets a box collider (scaled by inColliderScale) and inMethod is
-	/// called with the interaction when inPhase happens on it (all: every phase).
+	/// called with the interaction when inPhase happens on it (all, the default: every phase, as the
+	/// selector stack's rows and the level select's icons read currentPhase).
 	/// </summary>
-	public void setObjectInteraction(MGUIObject inObj, Action<MGUIInteraction> inMethod, MGUIInteraction.interactionPhase inPhase = MGUIInteraction.interactionPhase.up, float inColliderScale = 1, string inStringVal = "", int inIntVal = 0)
+	public void setObjectInteraction(MGUIObject inObj, Action<MGUIInteraction> inMethod, MGUIInteraction.interactionPhase inPhase = MGUIInteraction.interactionPhase.all, float inColliderScale = 1, string inStringVal = "", int inIntVal = 0)
 	{
 		BoxCollider collider = inObj.GetComponent<BoxCollider>();
 		if (collider == null)

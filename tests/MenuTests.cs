@@ -121,6 +121,29 @@ public class MenuTests : TestWorld
 		Assert.Equal("2pExperiments", Current.customInputVal);
 		Seconds(1f);
 		Assert.DoesNotContain(locked, Program.Look());
+
+		// a drag scrolls the list; the touch sequence on the skull (1) and time (0) icons unlocks all too
+		User.SetInt("UnlockAllLevels", 0);
+		Open<UI_Screen_LevelSelect>("twoP");
+		Seconds(2f);
+		MGBaseObject list = (MGBaseObject)Get(Current, "_btnContainer");
+		float y0 = list.y;
+		Input.SetMouse(new Vector3(600f, 200f), true);
+		Frames(1);
+		Input.SetMouse(new Vector3(600f, 500f), true);
+		Frames(1);
+		Input.SetMouse(new Vector3(600f, 500f), false);
+		Frames(10);
+		Assert.True(list.y > y0 + 300f, list.y.ToString());
+		Assert.IsType<UI_Screen_LevelSelect>(Current);
+		foreach (int icon in new[] { 1, 1, 1, 0, 1, 0, 1 })
+		{
+			Transform t = UnityEngine.Object.FindObjectsOfType<Transform>().First(x => x.name == (icon == 1 ? "gSkullIcon" : "gTimeIcon") && x.gameObject.activeInHierarchy);
+			Vector3 p = UI_MenuSystem.instance.uiCam.WorldToScreenPoint(t.position);
+			Do("tap " + p.x + " " + p.y);
+		}
+		Assert.IsType<UI_Screen_ModeSelect>(Current);
+		Assert.Equal(1, User.GetInt("UnlockAllLevels"));
 	}
 
 	[Fact]
