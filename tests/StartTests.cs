@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -25,6 +26,24 @@ public class StartTests : TestWorld
 		Assert.Equal(0f, fills[0]);
 		for (int i = 1; i < fills.Count; i++) Assert.True(fills[i] >= fills[i - 1]);
 		Assert.True(fills[fills.Count - 1] > 0.5f);
+	}
+
+	[Fact]
+	public void MainSceneAppliesTheStoredUserAndOpensTheStartupScreen()
+	{
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "starttests");
+		Directory.CreateDirectory(Application.persistentDataPath);
+		File.WriteAllText(Path.Combine(Application.persistentDataPath, "user0.json"), "{\"ints\":{\"gfxQuality\":2,\"userLanguage\":1},\"floats\":{\"musicVol\":0.3},\"strings\":{}}");
+		Scenes.Register();
+		UnityHost.LoadScene(1);
+		Frames(2);
+		Assert.IsType<UI_Screen_Startup>(UI_MenuSystem.instance.getCurrentScreen());
+		Assert.Equal(2, QualitySettings.GetQualityLevel());
+		Assert.Equal(DTranslation.Language.ES, DTranslation.currentLanguage);
+		Assert.Equal(1, UserDataManager.PrimaryUser.GetInt("subtitles"));
+		Assert.Equal(0.3f, MGSoundManager.instance.musicVol);
+		Assert.True(CALVAVEX_ScoresAndAchievements.IsInitialised);
+		DTranslation.currentLanguage = DTranslation.Language.english;
 	}
 
 	[Fact]
