@@ -90,7 +90,7 @@ public class GE_Engine : MGCoreSystem
 
 	/// <summary>
 	/// Builds the room of the playlist's level at inIndex with its robots, then starts play, after
-	/// the level's email when it has one.
+	/// the level's email or cutscene when it has one.
 	/// </summary>
 	void loadRoom(int inIndex)
 	{
@@ -125,22 +125,18 @@ public class GE_Engine : MGCoreSystem
 		// Level select scrolls to the last level played.
 		UserDataManager.PrimaryUser.SetString("lastLevel", level.prefabName);
 
-		switch (level.voType)
+		// Play begins when the email or cutscene screen calls OnCutsceneFinished.
+		if (level.voType == DLevel.eVoType.EMAIL)
 		{
-			case DLevel.eVoType.EMAIL:
-				// Play begins when the email screen calls OnCutsceneFinished.
-				UI_MenuSystem.instance.openUIScreen<UI_Screen_Email>(level.cutsceneId);
-				break;
-			case DLevel.eVoType.START:
-				if (!string.IsNullOrEmpty(level.voiceoverSoundId))
-				{
-					MGSoundManager.instance.PlayVoice(level.voiceoverSoundId);
-				}
-				startPlay();
-				break;
-			default:
-				startPlay();
-				break;
+			UI_MenuSystem.instance.openUIScreen<UI_Screen_Email>(level.cutsceneId);
+		}
+		else if (UnitySheetsData.Cutscene.ContainsKey(level.cutsceneId))
+		{
+			UI_MenuSystem.instance.openUIScreen<UI_Screen_CommandPrompt_Connected>(level.cutsceneId);
+		}
+		else
+		{
+			startPlay();
 		}
 	}
 
@@ -169,6 +165,11 @@ public class GE_Engine : MGCoreSystem
 	void startPlay()
 	{
 		_state = GE_ENGINESTATE.play;
+		DLevel level = _currentRoom.level;
+		if (level.voType == DLevel.eVoType.START && !string.IsNullOrEmpty(level.voiceoverSoundId))
+		{
+			MGSoundManager.instance.PlayVoice(level.voiceoverSoundId);
+		}
 		EngineStateChanged(ENGINESTATE.gameplay);
 	}
 
@@ -249,8 +250,8 @@ public class GE_Engine : MGCoreSystem
 	}
 
 	/// <summary>
-	/// The room's content reports the room won: the time and deaths are recorded and the lab report
-	/// opens.
+	/// The room's content reports the room won: the time and deaths are recorded, the playing users
+	/// saved, and the lab report opens.
 	/// </summary>
 	public void roomWon()
 	{
@@ -273,6 +274,7 @@ public class GE_Engine : MGCoreSystem
 		{
 			GE_Settings.IncrementPerfectLevels(level.prefabName);
 		}
+		UserDataManager.SaveUserData(GE_Settings.GetPlayingUsers(currentGameType).ToArray());
 
 		EngineStateChanged(ENGINESTATE.winState);
 		UI_MenuSystem.instance.openUIScreen<UI_Screen_LabReport>(string.Empty);

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Collections.Generic;
 using Rewired;
 
@@ -173,6 +174,113 @@ public class UI_Screen_DeathSquared_Base : MGUIScreenBase
 
         _screenTitle.gameObject.SetActive(screenName != "//HIDE");
         _screenTitleBar.gameObject.SetActive(screenName != "//HIDE");
+    }
+
+    protected void FillTextField(MGTextField field, string str, float delay = 0, float rate = 1)
+    {
+        StartCoroutine(FillTextFieldRoutine(field, str, delay, rate));
+    }
+
+    private IEnumerator FillTextFieldRoutine(MGTextField field, string str, float delay = 0, float rate = 1)
+    {
+        // The field is cleared before the delay so it stays blank until its turn to type in. Its
+        // earlier text was only needed for measuring during layout.
+        field.setString(string.Empty); 
+
+        if (delay > 0)
+        {
+            yield return new WaitForSeconds(delay);
+        }
+        int length = 0;
+        int targetLength = str.Length;
+        while (length < targetLength)
+        {
+            // Each frame adds characters while i is below rate. A rate of 1 types one character
+            // per frame, and 1.5 types two.
+            for (int i = 0; i < rate; i++)
+            {
+                length++;
+                field.setString(str.Substring(0, length));
+            }
+            yield return 0;
+        }
+        yield return 0;
+    }
+
+    protected void EmptyTextField(MGTextField field, float delay = 0, int rate = 1)
+    {
+        StartCoroutine(EmptyTextFieldRoutine(field, delay, rate));
+    }
+
+    private IEnumerator EmptyTextFieldRoutine(MGTextField field, float delay = 0, int rate = 1)
+    {
+        if (delay > 0)
+        {
+            yield return new WaitForSeconds(delay);
+        }
+        // The text to erase is read after the delay, so it is whatever the field shows at that
+        // moment.
+        var str = field.currentString;
+        int length = str.Length;
+        while (length > 0)
+        {
+            for (int i = 0; i < rate; i++)
+            {
+                // The clamp keeps the Substring length from going below zero when rate removes
+                // more characters than remain.
+                length = Mathf.Max(0, length - 1);
+                field.setString(str.Substring(0, length));
+            }
+            yield return 0;
+        }
+        yield return 0;
+    }
+
+
+    protected void GrowBar(MGUIObject bar, float delay = 0, float rate = 1)
+    {
+        StartCoroutine(GrowBarRoutine(bar, delay, rate));
+    }
+
+    private IEnumerator GrowBarRoutine(MGUIObject bar, float delay = 0, float rate = 1)
+    {
+        // The target width is read from sx before it is zeroed. The bar's final width must
+        // therefore already be set when GrowBar is called. The bar stays invisible through the
+        // delay.
+        float targetScale = bar.sx; 
+        bar.sx = 0;
+        if (delay > 0)
+        {
+            yield return new WaitForSeconds(delay);
+        }
+        // Growth runs at 1000 units per UI-second times rate. It stops within 0.01 of the target
+        // without snapping to it.
+        while (bar.sx < targetScale - 0.01f)
+        {
+            bar.sx = Mathf.MoveTowards(bar.sx, targetScale, MGTime.deltaTimeUI * 1000f * rate);
+            yield return 0;
+        }
+    }
+
+    protected void ShrinkBar(MGUIObject bar, float delay = 0, float rate = 1)
+    {
+        StartCoroutine(ShrinkBarRoutine(bar, delay, rate));
+    }
+
+    private IEnumerator ShrinkBarRoutine(MGUIObject bar, float delay = 0, float rate = 1)
+    {
+        if (delay > 0)
+        {
+            yield return new WaitForSeconds(delay);
+        }
+        while (bar.sx > 0.01f)
+        {
+             // Shrinking runs twice as fast as growing.
+             bar.sx = Mathf.MoveTowards(bar.sx, 0, MGTime.deltaTimeUI * 2000f * rate);
+             yield return 0;
+        }
+        // This snaps to exactly zero, since the loop exits as soon as sx drops to 0.01 or below.
+        bar.sx = 0;
     }
 
     MGBaseObject _bg;

@@ -31,6 +31,9 @@ public class EngineTests : TestWorld
 	{
 		// mode select: story; level select: the first row
 		foreach (string c in new[] { "key DownArrow", "key Return", "3", "key DownArrow", "key Return", "1" }) Run(c);
+		// the first level's cutscene, skipped
+		Assert.IsType<UI_Screen_CommandPrompt_Connected>(Screen);
+		Run("pad ActionX");
 		Assert.IsType<UI_Screen_Gameplay>(Screen);
 		Assert.Equal(GE_ENGINESTATE.play, Engine.CurrentState);
 		Assert.Equal("twoPlayer_01_circles", Engine.currentRoom.name);
@@ -87,6 +90,7 @@ public class EngineTests : TestWorld
 	{
 		AppMain.instance.displayDeathCounter = true;
 		Pick(GAMETYPE.twoP, 0, "twoP");
+		Run("pad ActionX");
 		GE_PlayerBase red = Engine.players[0];
 		Vector3 start = red.transform.position;
 		red.transform.position = start + Vector3.one;
@@ -112,6 +116,8 @@ public class EngineTests : TestWorld
 		Assert.Equal(1, GE_Settings.getNumDeaths("twoPlayer_01_circles", INTERACTION_COLOR.red, user));
 		Assert.Equal(3, GE_Settings.getNumDeaths("twoPlayer_01_circles", INTERACTION_COLOR.blue, user));
 		Assert.Equal(new[] { 0, 1, 0, 0 }, Engine.GetPlayerRatings());
+		// the won room is saved
+		Assert.Contains("\"levelTime_twoPlayer_01_circles\"", File.ReadAllText(Path.Combine(Application.persistentDataPath, "user" + user + ".json")));
 		Seconds(3f);
 		string look = Program.Look();
 		Assert.Contains("CIRCLES", look);
@@ -206,6 +212,42 @@ public class EngineTests : TestWorld
 	}
 
 	[Fact]
+	public void StoryLevelPlaysAfterItsCutscene()
+	{
+		// the cutscene's voice clip, 20 s long
+		DSAssets.instance.voClips.Add(new AudioClip { name = "cutsceneVO_pressthebluebutton__Medit", length = 20f });
+		Pick(GAMETYPE.twoP, 17, "twoP");
+		Assert.IsType<UI_Screen_CommandPrompt_Connected>(Screen);
+		Assert.Equal("Tow The Line", Engine.currentRoom.level.displayName);
+		Seconds(1f);
+		string look = Program.Look();
+		Assert.Contains("\"" + UnitySheetsData.IntroCopy.heading_omnicorp_os_title.copy1 + "\"", look);
+		Assert.Contains("\"LOADING TEST 18\"", look);
+		Assert.Equal(GE_ENGINESTATE.idle, Engine.CurrentState);
+		Assert.True(MGSoundManager.instance.voicePlaying);
+
+		// part 1 lasts 2 s, then part 2 types its columns in for 10 s
+		Seconds(2f);
+		look = Program.Look();
+		Assert.Contains("\"TEST 18 : 'TOW THE LINE'\"", look);
+		Assert.Contains("\"** ERROR 420 DETECTED ** \\nFLUCTUATIONS", look);
+		Assert.Contains("\"[WARNING]\\n[ALERT]", look);
+		Seconds(8.5f);
+		Assert.IsType<UI_Screen_CommandPrompt_Connected>(Screen);
+		Seconds(1f);
+		Assert.IsType<UI_Screen_Gameplay>(Screen);
+		Assert.Equal(GE_ENGINESTATE.play, Engine.CurrentState);
+
+		// a skip stops the voice and play begins at once
+		Engine.startGame(GAMETYPE.twoP, 17, "twoP");
+		Seconds(1f);
+		Run("pad ActionCircle");
+		Assert.IsType<UI_Screen_Gameplay>(Screen);
+		Assert.Equal(GE_ENGINESTATE.play, Engine.CurrentState);
+		Assert.False(MGSoundManager.instance.voicePlaying);
+	}
+
+	[Fact]
 	public void EndOfAPartyListShowsTheGameOverReport()
 	{
 		Pick(GAMETYPE.fourP, 39, "fourP");
@@ -245,6 +287,7 @@ public class EngineTests : TestWorld
 	{
 		Run("joysticks 1");
 		Pick(GAMETYPE.twoP, 0, "twoP");
+		Run("pad ActionX");
 		Run("joysticks 0");
 		Assert.IsType<UI_Screen_GameInterrupt>(Screen);
 		Assert.True(UI_Screen_GameInterrupt.controllerDisconnected);

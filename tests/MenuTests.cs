@@ -217,7 +217,6 @@ public class MenuTests : TestWorld
 		Assert.IsType<UI_Screen_MainMenu>(Current);
 
 		Open<UI_Screen_Graphics>();
-		Open<UI_Screen_CommandPrompt_Connected>();
 		Open<UI_Screen_DemoComplete>();
 		Assert.Contains("\"CONGRATULATIONS!\"", Program.Look());
 		Do("key Return");
@@ -248,7 +247,7 @@ public class MenuTests : TestWorld
 	public void GameScreensFollowTheEngine()
 	{
 		Boot();
-		Do("key DownArrow", "key Return", "3", "key DownArrow", "key Return", "1");
+		Do("key DownArrow", "key Return", "3", "key DownArrow", "key Return", "1", "pad ActionX");
 		Assert.IsType<UI_Screen_Gameplay>(Current);
 		Assert.True(mobileGameplayUI.Instance.uiContainer.activeSelf);
 		Do("pad Start");
@@ -273,7 +272,7 @@ public class MenuTests : TestWorld
 	public void InterruptAndEmailScreensReturnToPlay()
 	{
 		Boot();
-		Do("joysticks 1", "key DownArrow", "key Return", "3", "key DownArrow", "key Return", "1");
+		Do("joysticks 1", "key DownArrow", "key Return", "3", "key DownArrow", "key Return", "1", "pad ActionX");
 		Assert.IsType<UI_Screen_Gameplay>(Current);
 		UI_Screen_GameInterrupt.controllerDisconnected = true;
 		Do("joysticks 0");
@@ -403,7 +402,7 @@ public class MenuTests : TestWorld
 	public void VirtualJoystickFollowsItsFingerInGameplay()
 	{
 		Boot();
-		Do("key DownArrow", "key Return", "3", "key DownArrow", "key Return", "1");
+		Do("key DownArrow", "key Return", "3", "key DownArrow", "key Return", "1", "pad ActionX");
 		Assert.IsType<UI_Screen_Gameplay>(Current);
 		mobileGameplayUI ui = mobileGameplayUI.Instance;
 		Vector2 start = new Vector2(300f, 300f);

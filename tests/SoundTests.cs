@@ -123,7 +123,7 @@ public class SoundTests : TestWorld
 	public void AudioTriggerPlaysOncePerInitOnTwoPWhileTheEnginePlays()
 	{
 		Boot();
-		Assert.True(Program.Run("key DownArrow") && Program.Run("key Return") && Program.Run("3") && Program.Run("key DownArrow") && Program.Run("key Return") && Program.Run("1"));
+		Assert.True(Program.Run("key DownArrow") && Program.Run("key Return") && Program.Run("3") && Program.Run("key DownArrow") && Program.Run("key Return") && Program.Run("1") && Program.Run("pad ActionX"));
 		Assert.Equal(GE_ENGINESTATE.play, GE_Engine.instance.CurrentState);
 		MGSoundManager sm = MGSoundManager.instance;
 		AudioTrigger cue = new AudioTrigger { soundId = "DS_sound_check" };
