@@ -11,11 +11,15 @@ using UnityEngine.UI;
 ///   key NAME            press a key (Return, Escape, Tab, UpArrow, DownArrow, LeftArrow, RightArrow, LeftControl)
 ///   pad ACTION [N]      press a pad button of player N (ActionX, ActionCircle, Start, Select, dpadUp, ...)
 ///   tap X Y             tap at screen pixel X Y (origin bottom left)
+///   drag X1 Y1 X2 Y2 [S] one finger touches at X1 Y1, moves in a straight line to X2 Y2 over S seconds (0.5) and lets go
+///   press NAME          click the active button whose GameObject is NAME (the mobile UI's debug panel and its actions)
+///   focus on|off        the window gets or loses focus
 ///   joysticks N         set the number of plugged joysticks
 ///   kill COLOUR         the room's robot of that colour dies (red, blue, yellow, green: stands in for the room's content)
-///   win                 the room is won (stands in for the room's content)
+///   win [good]          the room is won; "good": with the story's good ending chosen (stands in for the room's content)
 ///   SECONDS             wait that many seconds (also: wait SECONDS)
-///   look                print the open screen's class and its visible texts at their screen pixels (the stand-in for a display)
+///   look                print the open screen's class, its visible texts at their screen pixels and, while a room is
+///                       loaded, each robot's colour and position (the stand-in for a display)
 /// It ends at the end of input (once a scene load in progress is done) or on Application.Quit.
 /// Arguments: "convert" runs CodeConverter.convertCode on ./objc; "subtitles" opens the subtitle checker scene.
 /// </summary>
@@ -88,9 +92,29 @@ public static class Program
 			case "tap":
 				if (p.Length < 3) return false;
 				Vector2 at = new Vector2(float.Parse(p[1]), float.Parse(p[2]));
-				Input.SetMouse(at, true); Input.SetTouches(new Touch { position = at, phase = TouchPhase.Began, tapCount = 1 }); Frame();
-				Input.SetMouse(at, false); Input.SetTouches(new Touch { position = at, phase = TouchPhase.Ended, tapCount = 1 }); Frame();
+				Touch(at, TouchPhase.Began);
+				Touch(at, TouchPhase.Ended);
 				Input.SetTouches(); Wait(0.2f);
+				return true;
+			case "drag":
+				if (p.Length < 5) return false;
+				Vector2 from = new Vector2(float.Parse(p[1]), float.Parse(p[2])), to = new Vector2(float.Parse(p[3]), float.Parse(p[4]));
+				int frames = Mathf.Max(1, Mathf.RoundToInt((p.Length > 5 ? float.Parse(p[5]) : 0.5f) / frameTime));
+				Touch(from, TouchPhase.Began);
+				for (int i = 1; i <= frames; i++) Touch(from + (to - from) * ((float)i / frames), TouchPhase.Moved);
+				Touch(to, TouchPhase.Ended);
+				Input.SetTouches(); Wait(0.2f);
+				return true;
+			case "press":
+				if (p.Length < 2) return false;
+				Button button = Array.Find(UnityEngine.Object.FindObjectsOfType<Button>(true), b => b.name == p[1]);
+				if (button == null) return false;
+				if (!button.gameObject.activeInHierarchy) Console.WriteLine("button " + p[1] + " is hidden: it can't be pressed");
+				else { button.onClick.Invoke(); Wait(0.2f); }
+				return true;
+			case "focus":
+				if (p.Length < 2 || (p[1] != "on" && p[1] != "off")) return false;
+				UnityHost.SetFocus(p[1] == "on"); Wait(0.2f);
 				return true;
 			case "joysticks":
 				if (p.Length < 2) return false;
@@ -109,6 +133,7 @@ public static class Program
 				return true;
 			case "win":
 				if (GE_Engine.instance == null) return false;
+				if (p.Length > 1 && p[1] == "good") GE_Engine.instance.finalGoodEnding = true;
 				GE_Engine.instance.roomWon(); Wait(0.2f);
 				return true;
 		}
@@ -117,7 +142,18 @@ public static class Program
 		return true;
 	}
 
-	/// <summary>The open screen's class (AppMain's menu system's current screen), then the texts on screen with their pixel positions.</summary>
+	/// <summary>One finger (and the mouse's left button) at a point in a phase, for a frame.</summary>
+	static void Touch(Vector2 at, TouchPhase phase)
+	{
+		Input.SetMouse(at, phase != TouchPhase.Ended);
+		Input.SetTouches(new Touch { position = at, phase = phase, tapCount = 1 });
+		Frame();
+	}
+
+	/// <summary>
+	/// The open screen's class (AppMain's menu system's current screen), then the texts on screen with their pixel
+	/// positions, then while a room is loaded its robots' colours and world positions.
+	/// </summary>
 	public static string Look()
 	{
 		List<string> lines = new List<string>();
@@ -137,6 +173,15 @@ public static class Program
 			lines.Add(string.Format("  \"{0}\" at ({1:F0}, {2:F0})", t.text.Replace("\n", "\\n"), pos.x, pos.y));
 		}
 		lines.Insert(1, "texts:");
+		if (GE_Engine.instance != null && GE_Engine.instance.currentRoom != null)
+		{
+			lines.Add("robots:");
+			foreach (GE_PlayerBase robot in GE_Engine.instance.players)
+			{
+				Vector3 at = robot.transform.position;
+				lines.Add(string.Format("  {0} at ({1:F1}, {2:F1}, {3:F1})", robot.interactionColor, at.x, at.y, at.z));
+			}
+		}
 		return string.Join("\n", lines);
 	}
 }

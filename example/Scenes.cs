@@ -46,6 +46,7 @@ public static class Scenes
 		AppMain app = appObj.AddComponent<AppMain>();
 		app.assets = assets;
 		app.defaultLanguage = DTranslation.Language.english;
+		app.displayDeathCounter = true;
 
 		GameObject demo = new GameObject("DemoAssets");
 		DemoAssets demoAssets = demo.AddComponent<DemoAssets>();
@@ -219,7 +220,7 @@ public static class Scenes
 	static Texture2D Tex(string name) { return new Texture2D(4, 4) { name = name }; }
 	static Material Mat(string name) { return new Material(Shader.Find("Unlit")) { name = name }; }
 
-	/// <summary>The touch controls: two virtual joysticks, stick configs, debug texts and panel, player bars.</summary>
+	/// <summary>The touch controls: two virtual joysticks, stick configs, debug texts and panel, player bars, and the buttons of its actions.</summary>
 	static void MobileUI()
 	{
 		GameObject root = new GameObject("mobileGameplayUI");
@@ -238,7 +239,33 @@ public static class Scenes
 			new mobileGameplayUI.StickConfig { stickRadius = 160f, deadzoneRadius = 25f, redRect = new Rect(0f, 0f, 0.4f, 0.6f), blueRect = new Rect(0.6f, 0f, 0.4f, 0.6f) },
 		};
 		ui.playerBars = new[] { UIChild("playerBarRed", container.transform), UIChild("playerBarBlue", container.transform) };
+
+		// the buttons that call the panel's actions, wired as the scene wires their onClick
+		ButtonTo("btnDebug", container.transform, () => ui.ToggleDebugPanel(true));
+		Transform panel = ui.debugPanel.transform;
+		ButtonTo("btnCloseDebug", panel, () => ui.ToggleDebugPanel(false));
+		for (int i = 0; i < ui.stickConfigs.Length; i++)
+		{
+			int id = i;
+			ButtonTo("btnStickConfig" + id, panel, () => ui.SelectStickConfig(id));
+		}
+		for (int i = 0; i < QualitySettings.names.Length; i++)
+		{
+			int level = i;
+			ButtonTo("btnQuality" + level, panel, () => ui.SetQualityLevel(level));
+		}
+		ButtonTo("btnUnlockAllLevels", panel, ui.UnlockAllLevels);
+		ButtonTo("btnClearUserData", panel, ui.ClearUserData);
+		ButtonTo("btnToggleRenderers", panel, ui.ToggleRenderers);
+		ButtonTo("btnToggleScripts", panel, ui.ToggleScripts);
+		ButtonTo("btnShowAchievements", panel, ui.ShowAchievements);
+		ButtonTo("btnResetAchievements", panel, ui.ResetAchievements);
 		root.SetActive(true);
+	}
+
+	static void ButtonTo(string name, Transform parent, System.Action action)
+	{
+		UIChild(name, parent).AddComponent<Button>().onClick.AddListener(action);
 	}
 
 	static mobileVirtualJoystick Joystick(string name, Transform parent)

@@ -158,10 +158,14 @@ public class MGUIObject : MGBaseObject
 		addAnimationStep(null, null, null, null, null, null, clear, inColor, duration);
 	}
 
-	/// <summary>A box collider of the object's unscaled size, for interactions.</summary>
+	/// <summary>A box collider (the one it has, else a new one) of the object's unscaled size, for interactions.</summary>
 	public virtual BoxCollider addCustomBoxCollider()
 	{
-		BoxCollider collider = gameObject.AddComponent<BoxCollider>();
+		BoxCollider collider = GetComponent<BoxCollider>();
+		if (collider == null)
+		{
+			collider = gameObject.AddComponent<BoxCollider>();
+		}
 		ResetColliderSize();
 		return collider;
 	}

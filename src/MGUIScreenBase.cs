@@ -171,11 +171,7 @@ public class MGUIScreenBase : MGObjectContainer
 	/// </summary>
 	public void setObjectInteraction(MGUIObject inObj, Action<MGUIInteraction> inMethod, MGUIInteraction.interactionPhase inPhase = MGUIInteraction.interactionPhase.all, float inColliderScale = 1, string inStringVal = "", int inIntVal = 0)
 	{
-		BoxCollider collider = inObj.GetComponent<BoxCollider>();
-		if (collider == null)
-		{
-			collider = inObj.addCustomBoxCollider();
-		}
+		BoxCollider collider = inObj.addCustomBoxCollider();
 		collider.size = collider.size * inColliderScale;
 
 		MGUIInteraction interaction = new MGUIInteraction();

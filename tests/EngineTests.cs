@@ -68,10 +68,9 @@ public class EngineTests : TestWorld
 		Assert.True(Engine.roomTime > t + 0.3f);
 
 		// focus lost and back: paused
-		UnityHost.SetFocus(false);
-		UnityHost.SetFocus(true);
+		Run("focus off");
 		t = Engine.roomTime;
-		Frames(3);
+		Run("focus on");
 		Assert.IsType<UI_Screen_Pause>(Screen);
 		Assert.Equal(t, Engine.roomTime);
 		Run("pad ActionCircle");
@@ -88,7 +87,6 @@ public class EngineTests : TestWorld
 	[Fact]
 	public void DeathsAndWinAreRecordedAndTheNextRoomLoads()
 	{
-		AppMain.instance.displayDeathCounter = true;
 		Pick(GAMETYPE.twoP, 0, "twoP");
 		Run("pad ActionX");
 		GE_PlayerBase red = Engine.players[0];
@@ -280,6 +278,14 @@ public class EngineTests : TestWorld
 		Assert.True(((UI_Screen_Gameplay)Screen).isFadingOut);
 		for (int i = 0; i < 6000 && !(Screen is UI_Screen_EndCredits); i++) Frames(1);
 		Assert.IsType<UI_Screen_EndCredits>(Screen);
+		Assert.Equal("bad", Screen.customInputVal);
+
+		// the last room won with the good ending chosen
+		Pick(GAMETYPE.twoP, 79, "twoP");
+		Run("win good");
+		Run("pad ActionX");
+		for (int i = 0; i < 6000 && !(Screen is UI_Screen_EndCredits); i++) Frames(1);
+		Assert.Equal("good", Screen.customInputVal);
 	}
 
 	[Fact]

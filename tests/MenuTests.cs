@@ -128,12 +128,7 @@ public class MenuTests : TestWorld
 		Seconds(2f);
 		MGBaseObject list = (MGBaseObject)Get(Current, "_btnContainer");
 		float y0 = list.y;
-		Input.SetMouse(new Vector3(600f, 200f), true);
-		Frames(1);
-		Input.SetMouse(new Vector3(600f, 500f), true);
-		Frames(1);
-		Input.SetMouse(new Vector3(600f, 500f), false);
-		Frames(10);
+		Do("drag 600 200 600 500 0.1");
 		Assert.True(list.y > y0 + 300f, list.y.ToString());
 		Assert.IsType<UI_Screen_LevelSelect>(Current);
 		foreach (int icon in new[] { 1, 1, 1, 0, 1, 0, 1 })
@@ -339,7 +334,9 @@ public class MenuTests : TestWorld
 		UIO_ButtonPrompts prompts = UI_MenuSystem.ButtonPrompts;
 		Assert.False(prompts.hidden);
 		Assert.Equal(3, prompts.buttonControllers.Count);
-		Vector3 back = UI_MenuSystem.instance.uiCam.WorldToScreenPoint(prompts.buttonControllers[1].transform.position);
+		// the tap area covers the icon and its label: a tap near its right end goes back
+		MGUIObject area = prompts.buttonControllers[1];
+		Vector3 back = UI_MenuSystem.instance.uiCam.WorldToScreenPoint(area.transform.position + new Vector3(area.w2 * 0.9f, 0f, 0f));
 		Do("tap " + back.x + " " + back.y);
 		Assert.IsType<UI_Screen_ModeSelect>(Current);
 	}
@@ -405,31 +402,24 @@ public class MenuTests : TestWorld
 		Do("key DownArrow", "key Return", "3", "key DownArrow", "key Return", "1", "pad ActionX");
 		Assert.IsType<UI_Screen_Gameplay>(Current);
 		mobileGameplayUI ui = mobileGameplayUI.Instance;
-		Vector2 start = new Vector2(300f, 300f);
-		Input.SetTouches(new Touch { fingerId = 3, position = start, phase = TouchPhase.Began, tapCount = 1 });
-		Frames(1);
-		Input.SetTouches(new Touch { fingerId = 3, position = start + new Vector2(60f, 0f), phase = TouchPhase.Moved });
-		Frames(1);
-		Vector2 v = ui.GetJoystickVector(0);
-		Assert.True(v.x > 0.4f && Mathf.Abs(v.y) < 0.01f, v.ToString());
-		Assert.Equal(Vector2.zero, ui.GetJoystickVector(1));
-		// the red robot follows it
-		float x = GE_Engine.instance.players[0].x;
-		Frames(10);
-		Assert.True(GE_Engine.instance.players[0].x > x);
-		Input.SetTouches(new Touch { fingerId = 3, position = start, phase = TouchPhase.Ended });
-		Frames(1);
-		Input.SetTouches();
+		// a finger dragged right on the red stick's half moves the red robot only; the stick is let go at the end
+		GE_PlayerBase red = GE_Engine.instance.players[0], blue = GE_Engine.instance.players[1];
+		float x = red.x, blueX = blue.x;
+		Do("drag 300 300 400 300 1");
+		Assert.True(red.x > x + 1f, red.x.ToString());
+		Assert.Equal(blueX, blue.x);
 		Assert.Equal(Vector2.zero, ui.GetJoystickVector(0));
+		Assert.Contains(string.Format("red at ({0:F1}, ", red.transform.position.x), Program.Look());
 
-		// the debug panel's actions
-		Assert.False(ui.debugPanel.activeSelf);
-		ui.ToggleDebugPanel(true);
-		ui.SelectStickConfig(1);
+		// the debug panel's buttons: hidden until its button opens it
+		Do("press btnStickConfig1");
+		Assert.Equal("RADIUS: 120", ui.txtRadius.text);
+		Do("press btnDebug", "press btnStickConfig1");
 		Assert.Equal("RADIUS: 160", ui.txtRadius.text);
 		Assert.Equal(Screen.width * 0.6f, ui.joySticks[1].rect.x, 1);
-		ui.UnlockAllLevels();
+		Do("press btnUnlockAllLevels", "press btnCloseDebug");
 		Assert.Equal(1, User.GetInt("UnlockAllLevels"));
+		Assert.False(ui.debugPanel.activeSelf);
 		ui.TogglePlayerBars(false);
 		Assert.All(ui.playerBars, b => Assert.False(b.activeSelf));
 	}

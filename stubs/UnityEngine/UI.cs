@@ -1,5 +1,5 @@
-// Stand-in for Unity's UI components (UnityEngine.UI: Text, Image, RawImage) and the immediate-mode GUI calls:
-// they keep their values; nothing draws.
+// Stand-in for Unity's UI components (UnityEngine.UI: Text, Image, RawImage, Button) and the immediate-mode GUI
+// calls: they keep their values; nothing draws.
 namespace UnityEngine.UI
 {
 	public class Text : MonoBehaviour
@@ -15,6 +15,19 @@ namespace UnityEngine.UI
 	public class RawImage : MonoBehaviour
 	{
 		public Rect uvRect { get; set; } = new Rect(0f, 0f, 1f, 1f);
+	}
+
+	/// <summary>A button: a click calls what the scene wired to its onClick.</summary>
+	public class Button : MonoBehaviour
+	{
+		public ButtonClickedEvent onClick { get; } = new ButtonClickedEvent();
+
+		public class ButtonClickedEvent
+		{
+			System.Action calls;
+			public void AddListener(System.Action call) { calls += call; }
+			public void Invoke() { if (calls != null) calls(); }
+		}
 	}
 
 	public enum CanvasUpdate { Prelayout, Layout, PostLayout, PreRender, LatePreRender }
