@@ -29,12 +29,16 @@ public class EngineTests : TestWorld
 	[Fact]
 	public void StoryRoomPlaysPausesResumesAndExits()
 	{
+		// the first level's start voice clips, 5 s long
+		foreach (string f in new[] { "DS_getToTheCircles_mixdown__Medit", "DS_getToTheCirclesAlt_mixdown", "DS_getToTheCirclesAlt2" })
+			DSAssets.instance.voClips.Add(new AudioClip { name = f, length = 5f });
 		// mode select: story; level select: the first row
 		foreach (string c in new[] { "key DownArrow", "key Return", "3", "key DownArrow", "key Return", "1" }) Run(c);
-		// the first level's cutscene, skipped
+		// the first level's cutscene, skipped: play begins with the start voice
 		Assert.IsType<UI_Screen_CommandPrompt_Connected>(Screen);
 		Run("pad ActionX");
 		Assert.IsType<UI_Screen_Gameplay>(Screen);
+		Assert.True(MGSoundManager.instance.voicePlaying);
 		Assert.Equal(GE_ENGINESTATE.play, Engine.CurrentState);
 		Assert.Equal("twoPlayer_01_circles", Engine.currentRoom.name);
 		Assert.Equal(2, Engine.players.Count);
