@@ -94,10 +94,8 @@ public class CALVAVEX_ScoresAndAchievements : MonoBehaviour
 	{
 		if (!IsConnected())
 		{
-            if (CALVAVEXWrappersCore.LogLevel >= LogLevel.INFO)
-            {
-                Init(true, Instance.C_ReconnectForAchievements);
-            }
+            if (CALVAVEXWrappersCore.LogLevel >= LogLevel.INFO) Debug.Log("CALVAVEX Achievements: Show Achievements - No Connection");
+            Init(true, Instance.C_ReconnectForAchievements);
             // False means the list was not shown now. If a forced login runs and succeeds, the
             // callback shows it later.
             return false;

@@ -52,13 +52,13 @@ public class CodeConverter
 			// The bare name is the text after the last '/', with the extension text removed.
 			string[] dirNames = header.ToString().Split('/');
 			string headerName = dirNames[dirNames.Length - 1];
-			headerName = headerName.Replace(".h", string.Empty);
+			headerName = Path.GetFileNameWithoutExtension(headerName);
 
 			foreach (FileInfo body in fileBodies) 
 			{
 				string[] dirNames2 = body.ToString().Split('/');
 				string bodyName = dirNames2[dirNames2.Length - 1];
-				bodyName = bodyName.Replace(".m", string.Empty);
+				bodyName = Path.GetFileNameWithoutExtension(bodyName);
 
 
 				if (headerName == bodyName)
@@ -237,8 +237,8 @@ public class CodeConverter
 
 		// Each path segment named exactly "objc" is swapped, so the output folders mirror the
 		// input folders.
-		string[] split = header.DirectoryName.Split('/');
-		string newHeaderDir = "/";
+		string[] split = header.DirectoryName.Split(Path.DirectorySeparatorChar);
+		string newHeaderDir = string.Empty;
 
 		for (int x = 0; x < split.Length; x++)
 		{

@@ -489,11 +489,11 @@ public class DSAssets : MonoBehaviour
 				{
 					hasTag = true;
 				}
-				if(hasTag == false)
-				{
-					return false;
-				}
-			}			
+			}
+			if(hasTag == false && tags.Length > 0)
+			{
+				return false;
+			}
 		}
 		return true;
 	}

@@ -92,7 +92,7 @@ public class GE_Settings
 			}
 
         	// Achievement calls for story mode levels
-			if (SA_Singleton<GooglePlayConnection>.Instance.IsConnected && UserDataManager.GetInt(userId, "addedToAchievementsStoryLevel_" + level.prefabName, 0) != 1)
+			if (level.playlist == "twoP" && SA_Singleton<GooglePlayConnection>.Instance.IsConnected && UserDataManager.GetInt(userId, "addedToAchievementsStoryLevel_" + level.prefabName, 0) != 1)
             {
                 int userLevelsComplete = UserDataManager.GetInt(userId, "levelsCompleteStory", 0);
                 if (userLevelsComplete >= 1)
@@ -167,11 +167,6 @@ public class GE_Settings
 		{			
 			int totalDeaths = UserDataManager.GetInt(userIdTemp, "totalDeaths", 0);
 			totalDeaths++;
-
-			CALVAVEX_ScoresAndAchievements.IncrementAchievement(UnitySheetsData.Achievement.deaths_10, 1);
-			CALVAVEX_ScoresAndAchievements.IncrementAchievement(UnitySheetsData.Achievement.deaths_100, 1);
-			CALVAVEX_ScoresAndAchievements.IncrementAchievement(UnitySheetsData.Achievement.deaths_250, 1);
-			CALVAVEX_ScoresAndAchievements.IncrementAchievement(UnitySheetsData.Achievement.deaths_999, 1);
 			
 			
 			UserDataManager.SetInt(userIdTemp, "totalDeaths", totalDeaths,  ValueSetMode.Overwrite);
@@ -186,7 +181,11 @@ public class GE_Settings
 					break;
 			}
 		}
-		// The session counter rises once per call, not once per player.
+		// The session counter and the death achievements rise once per call, not once per player.
+			CALVAVEX_ScoresAndAchievements.IncrementAchievement(UnitySheetsData.Achievement.deaths_10, 1);
+			CALVAVEX_ScoresAndAchievements.IncrementAchievement(UnitySheetsData.Achievement.deaths_100, 1);
+			CALVAVEX_ScoresAndAchievements.IncrementAchievement(UnitySheetsData.Achievement.deaths_250, 1);
+			CALVAVEX_ScoresAndAchievements.IncrementAchievement(UnitySheetsData.Achievement.deaths_999, 1);
 		_sessionDeaths++;
 	}
 
@@ -264,11 +263,11 @@ public class GE_Settings
 			int perfectStreakLevels = UserDataManager.GetInt(userId, "perfectLevelStreak", 0);
 
 			// A level already in the streak string does not count again unless the streak is 0.
-			// Contains is a substring check, so one level name inside another also matches.
-			if(!perfectLevelStreakLevels.Contains(levelName) || perfectStreakLevels == 0)
+			// Each name is stored between separators, so one level name inside another does not match.
+			if(!perfectLevelStreakLevels.Contains("|" + levelName + "|") || perfectStreakLevels == 0)
 			{				
 			    perfectStreakLevels++;				
-				UserDataManager.SetString(userId, "perfectStreakLevels", perfectLevelStreakLevels + levelName);
+				UserDataManager.SetString(userId, "perfectStreakLevels", perfectLevelStreakLevels + "|" + levelName + "|");
 
 			    UserDataManager.SetInt(userId, "perfectLevelStreak", perfectStreakLevels, ValueSetMode.Overwrite);
 

@@ -175,14 +175,14 @@ public class MGCamera : MonoBehaviour
 
     public void shake(float vel)
     {
-        // Each call restarts the timer and replaces the amplitude rather than adding to it.
-        shakeTimer = 10;
-
+        // Each call restarts the timer and replaces the amplitude rather than adding to it; a
+        // shake that had ended rolls a new phase first.
         if (shakeTimer < 0)
         {
             camShake = UnityEngine.Random.value;
             camShakeSin = UnityEngine.Random.value;
         }
+        shakeTimer = 10;
 
         camShakeAmp = vel;
     }

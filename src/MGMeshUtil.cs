@@ -245,9 +245,9 @@ public class MGMeshUtil
 		
 
 		float hh = width * 0.5f;
-		// Source quad extent read from the first and last vertex, capped at the requested width,
+		// Source sprite's size (the mesh may already be resliced), capped at the requested width,
 		// then split into thirds so each corner column keeps its original size.
-		float w = mesh.vertices[mesh.vertexCount-1].x - mesh.vertices[0].x;
+		float w = sprite.width;
 		if (w > hh * 2)
 		{
 			w = hh * 2;
@@ -255,7 +255,7 @@ public class MGMeshUtil
 		w /= 3.0f;
 		
 		float hv = height * 0.5f;
-		float h = mesh.vertices[0].y - mesh.vertices[mesh.vertexCount - 1].y;
+		float h = sprite.height;
 		if (h > hv * 2)
 		{
 			h = hv * 2;
@@ -410,7 +410,7 @@ public class MGMeshUtil
 		Color[] colors;
 		
 		float hh = width * 0.5f;
-		float w = mesh.vertices[mesh.vertexCount-1].x - mesh.vertices[0].x;
+		float w = sprite.width;
 		if (w > hh * 2)
 		{
 			w = hh * 2;
@@ -418,11 +418,8 @@ public class MGMeshUtil
 		w /= 3.0f;
 		
 		float hv = height * 0.5f;
-		float h = mesh.vertices[0].y - mesh.vertices[mesh.vertexCount - 1].y;
-		if (h > hv * 2)
-		{
-			h = hv * 2;
-		}
+		// The two rows span the whole requested height.
+		float h = hv * 2;
 		
 		
 		

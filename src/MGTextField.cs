@@ -96,8 +96,8 @@ public class MGTextField : MGUIObject
 	public void build(string inString, hAlign inHAlign, vAlign inVAlign, float inSize, TMP_FontAsset inFont = null, Color? inColor = null, float inFieldWidthLimit = 0.0f)
 	{
 
-		//Only change certain things if String Changed
-		if (_currentString == inString)
+		//Only change certain things if String Changed (the shown text included)
+		if (_currentString == inString && (_tmPro == null || _tmPro.text == inString))
 		{
 			return;
 		}
@@ -187,6 +187,7 @@ public class MGTextField : MGUIObject
 		{
 
 			// The size is set twice because preferredHeight depends on the width just applied.
+			_tmPro.enableWordWrapping = true;
 			_tmPro.rectTransform.sizeDelta = new Vector3(fieldWidthLimit, _tmPro.preferredHeight);
 			_tmPro.rectTransform.sizeDelta = new Vector3(fieldWidthLimit, _tmPro.preferredHeight);
 		}
@@ -299,6 +300,7 @@ public class MGTextField : MGUIObject
 
 	public void setLineSpacing(float spacingAmount)
 	{
+		lineSpacing = spacingAmount;
 		_tmPro.lineSpacing = spacingAmount;
 	}
 

@@ -160,6 +160,14 @@ public class FrameworkTests : TestWorld
 		MGTextField right = parent.createText("AB", 20f, MGTextField.hAlign.right, MGTextField.vAlign.top);
 		Assert.Equal(new Vector2(1f, 0f), right.tmpObj.rectTransform.pivot);
 		Assert.Equal(2 * 20f * TMPro.TextMeshPro.charWidth * 14.5f, right.w, 2);
+
+		// line spacing survives a new string; text shown without a rebuild is replaced by the next one
+		right.setLineSpacing(15f);
+		right.setString("ABC");
+		Assert.Equal(15f, right.tmpObj.lineSpacing);
+		right.setString("XYZ", true);
+		right.setString("ABC");
+		Assert.Equal("ABC", right.tmpObj.text);
 	}
 
 	[Fact]
@@ -231,7 +239,8 @@ public class FrameworkTests : TestWorld
 
 		// sliced: a 4x4 grid whose corner cells keep a third of the source size
 		MeshFilter sliced = Quad(30, 30, half);
-		MGMeshUtil.CreateSlicedMesh(sliced, null, 90, 60);
+		MGSpriteBlueprint source = new MGSpriteBlueprint("q", "ui", 30, 30, null);
+		MGMeshUtil.CreateSlicedMesh(sliced, source, 90, 60);
 		Mesh m = sliced.mesh;
 		Assert.Equal(16, m.vertexCount);
 		Assert.Equal(54, m.triangles.Length);
@@ -239,6 +248,9 @@ public class FrameworkTests : TestWorld
 		Assert.Equal(new[] { 30f, 20f, -20f, -30f }, new[] { m.vertices[0].y, m.vertices[4].y, m.vertices[8].y, m.vertices[12].y });
 		Assert.Equal(1f / 3f, m.uv[1].x, 4);
 		Assert.All(m.colors, c => Assert.Equal(half, c));
+		// sliced again at a new size, the corners keep the source's third
+		MGMeshUtil.CreateSlicedMesh(sliced, source, 120, 60);
+		Assert.Equal(new[] { -60f, -50f, 50f, 60f }, new[] { m.vertices[0].x, m.vertices[1].x, m.vertices[2].x, m.vertices[3].x });
 
 		// on a sprite object the object's size follows
 		MGUIObject sprite = new GameObject("p").AddComponent<MGUIObject>().createSprite("gPanel");

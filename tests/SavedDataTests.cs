@@ -85,6 +85,9 @@ public class SavedDataTests : TestWorld
 		// Signed in, each user's first completion of a level reaches the achievements once.
 		Assert.True(googleAchievement("story_1").IsUnlocked);
 		Assert.Equal(4, googleAchievement("story_10").CurrentSteps);
+		// A party level is no story level.
+		GE_Settings.setLevelTime(DLevel.GetLevelPlaylist("fourP")[0], 20, GAMETYPE.twoP);
+		Assert.Equal(4, googleAchievement("story_10").CurrentSteps);
 	}
 
 	[Fact]
@@ -139,6 +142,9 @@ public class SavedDataTests : TestWorld
 		CALVAVEX_ScoresAndAchievements.Init();
 		Assert.False(CALVAVEX_ScoresAndAchievements.IsConnected());
 		GooglePlayConnection.localAccount = "tester";
+		// Asking for the achievements while signed out signs in again.
+		Assert.False(CALVAVEX_ScoresAndAchievements.ShowAchievements());
+		Assert.True(CALVAVEX_ScoresAndAchievements.IsConnected());
 		CALVAVEX_ScoresAndAchievements.Init();
 		Assert.True(CALVAVEX_ScoresAndAchievements.IsConnected());
 
