@@ -137,8 +137,8 @@ public class UIO_NotificationBanner : MGUIObject
             if(Mathf.Abs(bannerBG.y - returnTargetHeight) < 0.1f)
             {
                 // The static reference is cleared before destruction so Instance never returns a
-                // destroyed banner.
-                instance = null;
+                // destroyed banner; a newer banner keeps it.
+                if (instance == this) instance = null;
                 destruct();
             }
         }

@@ -374,7 +374,7 @@ public class UIO_SelectorStackItem : MGUIObject
             return false;
         }
         currentCycleIndex += inDirection;
-        bool result = true;
+        bool result = inDirection != 0;
         if (currentCycleIndex < 0)
         {
             currentCycleIndex = 0;

@@ -232,7 +232,8 @@ public class UIO_Subtitles : MGObjectContainer {
 			headerFieldA.setString(header);
 			headerFieldA.fadeUp(textColor, 0.2f);
 			textFieldA.setString(nextLine);
-			textFieldA.fadeUp(DSColors.UILightGrey, 0.2f);
+			// With no header shown (the colour-only tag), the text carries the speaker's colour.
+			textFieldA.fadeUp(header == string.Empty ? textColor : DSColors.UILightGrey, 0.2f);
 
 			if (lines.Count > 0) {
 				nextLine = lines.Dequeue();

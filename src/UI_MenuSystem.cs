@@ -212,7 +212,7 @@ public class UI_MenuSystem : MGCoreSystem
 
     void TryPlayMenuSound()
     {
-        if (AppMain.instance.currentState == MAINSTATE.menu)
+        if (AppMain.instance.currentState == MAINSTATE.menu && _currentScreen as UI_Screen_DeathSquared_Base != null)
         {
             // Backward navigation plays the back sound; otherwise the forward sound only if that
             // screen allows it.

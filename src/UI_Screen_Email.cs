@@ -186,7 +186,7 @@ public class UI_Screen_Email : UI_Screen_DeathSquared_Base
         }
         // End
 
-        StartCoroutine(PlayVoiceRoutine());
+        StartCoroutine("PlayVoiceRoutine");
     }
 
     private IEnumerator PlayVoiceRoutine()

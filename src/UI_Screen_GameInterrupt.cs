@@ -130,13 +130,17 @@ public class UI_Screen_GameInterrupt : UI_Screen_DeathSquared_Base
 
         bool continueGame = false;
 
-        // A disconnect resumes only when at least one joystick is connected again. In the sign-out
-        // case continueGame stays false, so pressing X does nothing.
+        // A disconnect resumes only when at least one joystick is connected again; a sign-out
+        // only once a user is signed in again.
         if (controllerDisconnected)
         {
             int joystickCount = Rewired.ReInput.controllers.GetControllerCount(Rewired.ControllerType.Joystick);
             if (joystickCount > 0)
                 continueGame = true;
+        }
+        else if (UserDataManager.GetActiveUserIds().Count > 0)
+        {
+            continueGame = true;
         }
 
         if (continueGame)

@@ -131,7 +131,7 @@ public class UI_Screen_LabReport : UI_Screen_DeathSquared_Base
 	/// </summary>
 	protected override void handleX(int userId = -1)
 	{
-		base.handleCircle();
+		base.handleX(userId);
 		UI_MenuSystem.instance.openUIScreen<UI_Screen_Gameplay>("");
 		GE_Engine.instance.loadNextRoom();
 	}
@@ -150,7 +150,7 @@ public class UI_Screen_LabReport : UI_Screen_DeathSquared_Base
 		if(roomName != null)
 		{
 			//flex centering settings - keeps the level name vertically centered regardless of size of font
-			roomName.tmpObj.rectTransform.sizeDelta = new Vector3(30, 100);
+			roomName.tmpObj.rectTransform.sizeDelta = new Vector3(50, 100);
 		}		
 		
 		// Each stripe's value moves 10% of the remaining way to 1 per frame once the screen timer

@@ -498,26 +498,27 @@ public class UI_Screen_LevelSelect : UI_Screen_DeathSquared_Base
 		{
 			_unlockSequence = 0;
 		}
-		// Keyboard arrows are checked once per player, so with several players a single arrow
-		// press can advance the sequence more than once.
+		// Keyboard arrows are checked with the first player only, so a press counts once.
+		bool checkKeys = true;
 		foreach (Player allPlayer in ReInput.players.AllPlayers)
 		{
-			if (allPlayer.GetButtonDown("dpadLeft") || Input.GetKeyDown(KeyCode.LeftArrow))
+			if (allPlayer.GetButtonDown("dpadLeft") || (checkKeys && Input.GetKeyDown(KeyCode.LeftArrow)))
 			{
 				progressUnlockSequence(new Vector2(-1f, 0f));
 			}
-			if (allPlayer.GetButtonDown("dpadRight") || Input.GetKeyDown(KeyCode.RightArrow))
+			if (allPlayer.GetButtonDown("dpadRight") || (checkKeys && Input.GetKeyDown(KeyCode.RightArrow)))
 			{
 				progressUnlockSequence(new Vector2(1f, 0f));
 			}
-			if (allPlayer.GetButtonDown("dpadUp") || Input.GetKeyDown(KeyCode.UpArrow))
+			if (allPlayer.GetButtonDown("dpadUp") || (checkKeys && Input.GetKeyDown(KeyCode.UpArrow)))
 			{
 				progressUnlockSequence(new Vector2(0f, 1f));
 			}
-			if (allPlayer.GetButtonDown("dpadDown") || Input.GetKeyDown(KeyCode.DownArrow))
+			if (allPlayer.GetButtonDown("dpadDown") || (checkKeys && Input.GetKeyDown(KeyCode.DownArrow)))
 			{
 				progressUnlockSequence(new Vector2(0f, -1f));
 			}
+			checkKeys = false;
 		}
 		if (!constructingList)
 		{

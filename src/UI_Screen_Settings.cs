@@ -313,9 +313,8 @@ public class UI_Screen_Settings : UI_Screen_DeathSquared_Base
         ob.sx = 7f;
         ob.transform.SetParent(returnObj.transform);
         ob.ly = 0f;
-        // The side bars are 7 wide and 7 wide scaled in x, so using h2 here still offsets them by
-        // half their own thickness because the bar is square in its short axis.
-        ob.x = returnObj.borderLeft + ob.h2;
+        // The side bars are 7 wide: each sits half its own thickness inside the edge.
+        ob.x = returnObj.borderLeft + ob.w2;
         ob.lz = -10f;
 
         ob = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
@@ -324,7 +323,7 @@ public class UI_Screen_Settings : UI_Screen_DeathSquared_Base
         ob.sx = 7f;
         ob.transform.SetParent(returnObj.transform);
         ob.ly = 0f;
-        ob.x = returnObj.borderRight - ob.h2;
+        ob.x = returnObj.borderRight - ob.w2;
         ob.lz = -10f;
 
         return returnObj;
@@ -371,7 +370,7 @@ public class UI_Screen_Settings : UI_Screen_DeathSquared_Base
         ob.sx = 7f;
         ob.transform.SetParent(background.transform);
         ob.ly = 0f;
-        ob.x = background.borderLeft + ob.h2;
+        ob.x = background.borderLeft + ob.w2;
         ob.lz = -3f;
 
         ob = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
@@ -380,7 +379,7 @@ public class UI_Screen_Settings : UI_Screen_DeathSquared_Base
         ob.sx = 7f;
         ob.transform.SetParent(background.transform);
         ob.ly = 0f;
-        ob.x = background.borderRight - ob.h2;
+        ob.x = background.borderRight - ob.w2;
         ob.lz = -3f;
 
         return background;
@@ -430,7 +429,7 @@ public class UI_Screen_Settings : UI_Screen_DeathSquared_Base
         ob.sx = 7f;
         ob.transform.SetParent(returnObj.transform);
         ob.ly = 0f;
-        ob.x = returnObj.borderLeft + ob.h2;
+        ob.x = returnObj.borderLeft + ob.w2;
         ob.lz = -10f;
 
         ob = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
@@ -439,7 +438,7 @@ public class UI_Screen_Settings : UI_Screen_DeathSquared_Base
         ob.sx = 7f;
         ob.transform.SetParent(returnObj.transform);
         ob.ly = 0f;
-        ob.x = returnObj.borderRight - ob.h2;
+        ob.x = returnObj.borderRight - ob.w2;
         ob.lz = -10f;
 
         return returnObj;

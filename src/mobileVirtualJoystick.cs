@@ -57,9 +57,9 @@ public class mobileVirtualJoystick : MonoBehaviour
 			return Vector2.zero;
 		}
 
-		// Magnitude is distance/(stickSize-deadzone). With size 100 and deadzone 20, distance 60
-		// gives 0.75 and the rim gives 1.25.
-		return stickVector.normalized * (distance / (stickSize - mobileGameplayUI.Instance.currentStickConfig.deadzoneRadius));
+		// Magnitude is (distance-deadzone)/(stickSize-deadzone), from 0 at the dead zone's edge. With
+		// size 100 and deadzone 20, distance 60 gives 0.5 and the rim gives 1.
+		return stickVector.normalized * ((stickVector.magnitude - mobileGameplayUI.Instance.currentStickConfig.deadzoneRadius) / (stickSize - mobileGameplayUI.Instance.currentStickConfig.deadzoneRadius));
 	}
 	
 	void Update()

@@ -128,8 +128,10 @@ public class EngineTests : TestWorld
 		Assert.Contains("\"" + DPlayerReview.verdicts[0] + "\"", look);
 		Assert.Contains("\"" + DPlayerReview.verdicts[1] + "\"", look);
 
-		// X: the next room, with its time unlocked in level select's terms
+		// X: the next room, with its time unlocked in level select's terms; the report leaves forward
+		UI_Screen_DeathSquared_Base report = (UI_Screen_DeathSquared_Base)Screen;
 		Run("pad ActionX");
+		Assert.True(report.currentNavIsForward);
 		Assert.IsType<UI_Screen_Gameplay>(Screen);
 		Assert.Equal(1, Engine.roomNum);
 		Assert.Equal("twoPlayer_02_justStandOnTheCircles", Engine.currentRoom.name);

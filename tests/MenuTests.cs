@@ -147,6 +147,9 @@ public class MenuTests : TestWorld
 		Boot();
 		Do("key Tab");
 		Assert.IsType<UI_Screen_Settings>(Current);
+		// an outlined button's side bars sit on its edges
+		MGUIObject credits = UnityEngine.Object.FindObjectsOfType<MGUIObject>().First(o => o.name == Copy(UnitySheetsData.Copy.txt_ui_credits) && !(o is MGTextField));
+		Assert.Contains(credits.GetComponentsInChildren<MGUIObject>(), b => Math.Abs(b.w2 - 3.5f) < 0.01f && Math.Abs(b.x - b.w2 - credits.borderLeft) < 0.01f);
 		string look = Program.Look();
 		foreach (string s in new[] { "LANGUAGE", "QUALITY", "SUBTITLES", "MUSIC VOLUME", "SFX VOLUME", "DIALOGUE VOLUME" }) Assert.Contains("\"" + s + "\"", look);
 		string music = Copy(UnitySheetsData.Copy.txt_ui_musicvol);
@@ -276,6 +279,12 @@ public class MenuTests : TestWorld
 		Assert.IsType<UI_Screen_GameInterrupt>(Current);
 		Do("joysticks 1", "key Return", "0.5");
 		Assert.IsType<UI_Screen_Gameplay>(Current);
+		// after a sign-out, X goes back to play once a user is signed in
+		UI_Screen_GameInterrupt.controllerDisconnected = false;
+		Open<UI_Screen_GameInterrupt>();
+		Assert.Contains("\"SIGN IN A USER TO CONTINUE\"", Program.Look());
+		Do("key Return", "0.5");
+		Assert.IsType<UI_Screen_Gameplay>(Current);
 
 		DLevel orbital = DLevel.GetLevelPlaylist("twoP")[14];
 		GE_Engine.instance.startGame(GAMETYPE.twoP, 14, "twoP");
@@ -381,8 +390,12 @@ public class MenuTests : TestWorld
 		Assert.Contains("\"EVENT\"", Program.Look());
 		Assert.Same(story, UIO_NotificationBanner.Instance);
 		story.SetReturning();
+		// a newer banner stays the tracked one when the older finishes leaving
+		UIO_NotificationBanner newer = UI_MenuSystem.instance.createObj<UIO_NotificationBanner>("newer");
+		newer.SetUp(UIO_NotificationBanner.NotificationBannerType.STORYEVENT, "next");
 		Seconds(2f);
 		Assert.True(story == null);
+		Assert.Same(newer, UIO_NotificationBanner.Instance);
 
 		UIO_SaveIndicator save = UI_MenuSystem.SaveIndicator;
 		save.ShowSaveIndicator();
@@ -410,6 +423,14 @@ public class MenuTests : TestWorld
 		Assert.Equal(blueX, blue.x);
 		Assert.Equal(Vector2.zero, ui.GetJoystickVector(0));
 		Assert.Contains(string.Format("red at ({0:F1}, ", red.transform.position.x), Program.Look());
+		// held at the stick's rim the vector is 1 long
+		Input.SetTouches(new Touch { position = new Vector2(300, 300), phase = TouchPhase.Began, tapCount = 1 });
+		Frames(1);
+		Input.SetTouches(new Touch { position = new Vector2(700, 300), phase = TouchPhase.Moved, tapCount = 1 });
+		Frames(1);
+		Assert.Equal(1f, ui.GetJoystickVector(0).magnitude, 3);
+		Input.SetTouches(new Touch { position = new Vector2(700, 300), phase = TouchPhase.Ended, tapCount = 1 });
+		Frames(1);
 
 		// the debug panel's buttons: hidden until its button opens it
 		Do("press btnStickConfig1");

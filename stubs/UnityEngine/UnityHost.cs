@@ -126,6 +126,7 @@ namespace UnityEngine
 	public sealed class Coroutine
 	{
 		internal bool done;
+		// set only for a routine started by its method's name: Unity's StopCoroutine(string) stops only those
 		internal string methodName;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		readonly MonoBehaviour owner;
@@ -136,9 +137,6 @@ namespace UnityEngine
 		{
 			this.owner = owner;
 			stack.Push(routine);
-			// an iterator's generated type is named <Method>d__N
-			string t = routine.GetType().Name;
-			methodName = t.StartsWith("<") && t.Contains('>') ? t.Substring(1, t.IndexOf('>') - 1) : t;
 		}
 
 		internal int lastFrame = -1;
