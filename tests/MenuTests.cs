@@ -6,7 +6,7 @@ using TMPro;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The menus, through the start's main scene and its typed commands (issue 8).</summary>
+/// <summary>The menus, through the start's main scene and its typed commands.</summary>
 public class MenuTests : TestWorld
 {
 	/// <summary>The main scene from a fresh data folder; by default run until mode select is open.</summary>
