@@ -67,7 +67,7 @@ public class UI_Screen_LevelSelect : UI_Screen_DeathSquared_Base
 
 	private float bouncebackSpeed = 2000f;
 
-	private Vector3 mousePosDelta = Vector3.zero;
+	private Vector3 prevMousePos = Vector3.zero;
 
 	private float containerHeight;
 
@@ -116,28 +116,28 @@ public class UI_Screen_LevelSelect : UI_Screen_DeathSquared_Base
 		// two-player.
 		_gameType = ((!customInputVal.Contains("4") && !customInputVal.Contains("four")) ? GAMETYPE.twoP : GAMETYPE.fourP);
 		levels = DLevel.GetLevelPlaylist(customInputVal);
-		MGUIObject mGUIObject = createSprite("gTimeIcon");
-		mGUIObject.setColor(Color.white);
-		mGUIObject.s = 1f;
-		mGUIObject.x = MGUIScreenBase.leftBorder + MGUIScreenBase.GetScaled(MGUIScreenBase.screenWidth * 0.4f) + mGUIObject.w2;
-		mGUIObject.y = 520f;
-		mGUIObject.z = -270f;
-		mGUIObject.addPositionOffsetAnimation(new Vector3(DSAssets.DSAnimationValues.G_HorizontalOffset_B, 0f, 0f), DSAssets.DSAnimationValues.LS_FieldDuration, 0f, DSAssets.DSCurves.easeOutLong);
-		mGUIObject.transform.SetParent(contentContainer.transform);
-		setObjectInteraction(mGUIObject, TimeClicked);
+		MGUIObject timeIcon = createSprite("gTimeIcon");
+		timeIcon.setColor(Color.white);
+		timeIcon.s = 1f;
+		timeIcon.x = MGUIScreenBase.leftBorder + MGUIScreenBase.GetScaled(MGUIScreenBase.screenWidth * 0.4f) + timeIcon.w2;
+		timeIcon.y = 520f;
+		timeIcon.z = -270f;
+		timeIcon.addPositionOffsetAnimation(new Vector3(DSAssets.DSAnimationValues.G_HorizontalOffset_B, 0f, 0f), DSAssets.DSAnimationValues.LS_FieldDuration, 0f, DSAssets.DSCurves.easeOutLong);
+		timeIcon.transform.SetParent(contentContainer.transform);
+		setObjectInteraction(timeIcon, TimeClicked);
 		// The time and skull icons double as touch buttons for the unlock sequence, so their hit
 		// boxes are tripled.
-		mGUIObject.GetComponent<BoxCollider>().size *= 3f;
-		MGUIObject mGUIObject2 = createSprite("gSkullIcon");
-		mGUIObject2.setColor(Color.white);
-		mGUIObject2.s = 1f;
-		mGUIObject2.x = MGUIScreenBase.leftBorder + MGUIScreenBase.GetScaled(MGUIScreenBase.screenWidth * 0.5f) + mGUIObject2.w2;
-		mGUIObject2.y = 520f;
-		mGUIObject2.z = -270f;
-		mGUIObject2.addPositionOffsetAnimation(new Vector3(DSAssets.DSAnimationValues.G_HorizontalOffset_B, 0f, 0f), DSAssets.DSAnimationValues.LS_FieldDuration, 0f, DSAssets.DSCurves.easeOutLong);
-		mGUIObject2.transform.SetParent(contentContainer.transform);
-		setObjectInteraction(mGUIObject2, SkullClicked);
-		mGUIObject2.GetComponent<BoxCollider>().size *= 3f;
+		timeIcon.GetComponent<BoxCollider>().size *= 3f;
+		MGUIObject skullIcon = createSprite("gSkullIcon");
+		skullIcon.setColor(Color.white);
+		skullIcon.s = 1f;
+		skullIcon.x = MGUIScreenBase.leftBorder + MGUIScreenBase.GetScaled(MGUIScreenBase.screenWidth * 0.5f) + skullIcon.w2;
+		skullIcon.y = 520f;
+		skullIcon.z = -270f;
+		skullIcon.addPositionOffsetAnimation(new Vector3(DSAssets.DSAnimationValues.G_HorizontalOffset_B, 0f, 0f), DSAssets.DSAnimationValues.LS_FieldDuration, 0f, DSAssets.DSCurves.easeOutLong);
+		skullIcon.transform.SetParent(contentContainer.transform);
+		setObjectInteraction(skullIcon, SkullClicked);
+		skullIcon.GetComponent<BoxCollider>().size *= 3f;
 		// The masking planes hide buttons scrolled above the header and below the bottom edge.
 		_maskFrame = createObj<MGUIObject>(DSAssets.UIPrefabs.MaskingPlane);
 		_maskFrame.s = 2100f;
@@ -153,17 +153,17 @@ public class UI_Screen_LevelSelect : UI_Screen_DeathSquared_Base
 		_maskFrameBottom.y = -719f;
 		// lineHeight is static, so this sets row spacing for every screen using MGUIScreenBase.
 		MGUIScreenBase.lineHeight = 250f;
-		MGUIObject mGUIObject3 = createSprite("Loader");
-		mGUIObject3.GetComponent<MGSpriteComponent>().framerate = 0.5f;
-		mGUIObject3.GetComponent<MGSpriteComponent>().loopAnimation = true;
-		mGUIObject3.transform.SetParent(loadingContainer.transform);
-		mGUIObject3.ly += mGUIObject3.h2;
+		MGUIObject loaderIcon = createSprite("Loader");
+		loaderIcon.GetComponent<MGSpriteComponent>().framerate = 0.5f;
+		loaderIcon.GetComponent<MGSpriteComponent>().loopAnimation = true;
+		loaderIcon.transform.SetParent(loadingContainer.transform);
+		loaderIcon.ly += loaderIcon.h2;
 		loadingTextState = 0;
 		loadingStateTimer = 0f;
 		loadingText = createText(UnitySheetsData.Copy.txt_ui_loading.GetCopy(), DSAssets.FS_H2, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIMediumDarkGrey, DTranslation.GetMediumFont());
 		loadingText.transform.SetParent(loadingContainer.transform);
 		loadingText.lx = 0f - loadingText.w2;
-		loadingText.ly = mGUIObject3.ly - mGUIObject3.h2 - loadingText.h;
+		loadingText.ly = loaderIcon.ly - loaderIcon.h2 - loadingText.h;
 		loadingText.setString(string.Empty);
 		loadingTextCaret = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
 		loadingTextCaret.transform.SetParent(loadingContainer.transform);
@@ -198,10 +198,10 @@ public class UI_Screen_LevelSelect : UI_Screen_DeathSquared_Base
 		for (int i = 0; i < levels.Count; i++)
 		{
 			DLevel level = levels[i];
-			int num = i + 1;
-			string levelNumber = ((num <= 9) ? ("0" + num) : num.ToString());
+			int levelNum = i + 1;
+			string levelNumber = ((levelNum <= 9) ? ("0" + levelNum) : levelNum.ToString());
 			string lnumAndName = level.displayName;
-			UIO_LevelSelectButton uIO_LevelSelectButton = createObj<UIO_LevelSelectButton>(level.prefabName);
+			UIO_LevelSelectButton levelButton = createObj<UIO_LevelSelectButton>(level.prefabName);
 			// A level unlocks when the previous one has a recorded time. After the first level
 			// with no time, all later levels stay locked, even if one has a stray time.
 			bool unlocked = prevLevelPassed || i == 0;
@@ -211,8 +211,8 @@ public class UI_Screen_LevelSelect : UI_Screen_DeathSquared_Base
 			}
 			if (!reachedLastUnlockedLevel)
 			{
-				int num2 = GE_Settings.getLevelTime(level.prefabName, UserDataManager.primaryUserId);
-				if (num2 <= 0)
+				int levelTime = GE_Settings.getLevelTime(level.prefabName, UserDataManager.primaryUserId);
+				if (levelTime <= 0)
 				{
 					reachedLastUnlockedLevel = true;
 				}
@@ -223,38 +223,38 @@ public class UI_Screen_LevelSelect : UI_Screen_DeathSquared_Base
 			{
 				unlocked = true;
 			}
-			uIO_LevelSelectButton.setLevelData(num, levelNumber, lnumAndName, level, _gameType, unlocked);
-			uIO_LevelSelectButton.y = yStack;
-			uIO_LevelSelectButton.levelIndex = i;
+			levelButton.setLevelData(levelNum, levelNumber, lnumAndName, level, _gameType, unlocked);
+			levelButton.y = yStack;
+			levelButton.levelIndex = i;
 			yStack -= MGUIScreenBase.lineHeight + MGUIScreenBase.lineGap;
-			uIO_LevelSelectButton.transform.parent = _btnContainer.transform;
-			addToControllerObjects(uIO_LevelSelectButton);
+			levelButton.transform.parent = _btnContainer.transform;
+			addToControllerObjects(levelButton);
 			if (i == 0)
 			{
-				_topObjectAnchorY = uIO_LevelSelectButton.y;
+				_topObjectAnchorY = levelButton.y;
 			}
 			if (unlocked)
 			{
 				// Only unlocked buttons get a click handler, and its wide 3000-unit box lets the
 				// whole row receive taps.
-				setObjectInteraction(uIO_LevelSelectButton, LevelButtonClicked, MGUIInteraction.interactionPhase.all, 1.1f, string.Empty, i);
-				uIO_LevelSelectButton.GetComponentInChildren<BoxCollider>().size = new Vector3(3000f, MGUIScreenBase.lineHeight, 1f);
+				setObjectInteraction(levelButton, LevelButtonClicked, MGUIInteraction.interactionPhase.all, 1.1f, string.Empty, i);
+				levelButton.GetComponentInChildren<BoxCollider>().size = new Vector3(3000f, MGUIScreenBase.lineHeight, 1f);
 			}
 			if (scrollLevel == null)
 			{
-				scrollLevel = uIO_LevelSelectButton;
+				scrollLevel = levelButton;
 			}
 			// The last played level, if it is in this list, becomes the scroll target; otherwise
 			// it is the first button.
 			if (UserDataManager.PrimaryUser.GetString("lastLevel") == level.prefabName)
 			{
-				scrollLevel = uIO_LevelSelectButton;
+				scrollLevel = levelButton;
 			}
-			_levelObjects.Add(uIO_LevelSelectButton);
+			_levelObjects.Add(levelButton);
 			prevLevelPassed = GE_Settings.getLevelTime(level.prefabName, UserDataManager.primaryUserId) > 0;
 			if (i == 0)
 			{
-				firstLevel = uIO_LevelSelectButton;
+				firstLevel = levelButton;
 			}
 			// Yields one frame per level, so a 40-level list takes about 40 frames to appear.
 			yield return 0;
@@ -500,21 +500,21 @@ public class UI_Screen_LevelSelect : UI_Screen_DeathSquared_Base
 		}
 		// Keyboard arrows are checked with the first player only, so a press counts once.
 		bool checkKeys = true;
-		foreach (Player allPlayer in ReInput.players.AllPlayers)
+		foreach (Player player in ReInput.players.AllPlayers)
 		{
-			if (allPlayer.GetButtonDown("dpadLeft") || (checkKeys && Input.GetKeyDown(KeyCode.LeftArrow)))
+			if (player.GetButtonDown("dpadLeft") || (checkKeys && Input.GetKeyDown(KeyCode.LeftArrow)))
 			{
 				progressUnlockSequence(new Vector2(-1f, 0f));
 			}
-			if (allPlayer.GetButtonDown("dpadRight") || (checkKeys && Input.GetKeyDown(KeyCode.RightArrow)))
+			if (player.GetButtonDown("dpadRight") || (checkKeys && Input.GetKeyDown(KeyCode.RightArrow)))
 			{
 				progressUnlockSequence(new Vector2(1f, 0f));
 			}
-			if (allPlayer.GetButtonDown("dpadUp") || (checkKeys && Input.GetKeyDown(KeyCode.UpArrow)))
+			if (player.GetButtonDown("dpadUp") || (checkKeys && Input.GetKeyDown(KeyCode.UpArrow)))
 			{
 				progressUnlockSequence(new Vector2(0f, 1f));
 			}
-			if (allPlayer.GetButtonDown("dpadDown") || (checkKeys && Input.GetKeyDown(KeyCode.DownArrow)))
+			if (player.GetButtonDown("dpadDown") || (checkKeys && Input.GetKeyDown(KeyCode.DownArrow)))
 			{
 				progressUnlockSequence(new Vector2(0f, -1f));
 			}
@@ -550,15 +550,15 @@ public class UI_Screen_LevelSelect : UI_Screen_DeathSquared_Base
 		}
 		if (Input.GetMouseButtonDown(0))
 		{
-			mousePosDelta = Input.mousePosition;
+			prevMousePos = Input.mousePosition;
 		}
 		if (Input.GetMouseButton(0))
 		{
-			Vector3 vector = Input.mousePosition - mousePosDelta;
+			Vector3 dragDelta = Input.mousePosition - prevMousePos;
 			// The drag speed takes the sign of the vertical move and the size of the full 2D
 			// delta.
-			scrollDir = ((!(vector.y > 0f)) ? (0f - vector.magnitude) : vector.magnitude);
-			mousePosDelta = Input.mousePosition;
+			scrollDir = ((!(dragDelta.y > 0f)) ? (0f - dragDelta.magnitude) : dragDelta.magnitude);
+			prevMousePos = Input.mousePosition;
 		}
 		if (_btnContainer.y < 0f)
 		{
@@ -597,20 +597,20 @@ public class UI_Screen_LevelSelect : UI_Screen_DeathSquared_Base
 		{
 			return;
 		}
-		float num = _maskFrameBottom.y + _maskFrameBottom.h2 + MGUIScreenBase.lineHeight;
+		float lastRowLimitY = _maskFrameBottom.y + _maskFrameBottom.h2 + MGUIScreenBase.lineHeight;
 		if (!(_currentControllerObj != null) || _levelObjects.Count <= 1)
 		{
 			return;
 		}
 		if (_currentControllerObj.y > 300f && _levelObjects[0].y > _topObjectAnchorY)
 		{
-			float num2 = 300f - _currentControllerObj.y;
-			_btnContainer.y += num2 * speed;
+			float shiftDown = 300f - _currentControllerObj.y;
+			_btnContainer.y += shiftDown * speed;
 		}
-		if (_currentControllerObj.y < -300f && _levelObjects[_levelObjects.Count - 1].y < num)
+		if (_currentControllerObj.y < -300f && _levelObjects[_levelObjects.Count - 1].y < lastRowLimitY)
 		{
-			float num3 = -300f - _currentControllerObj.y;
-			_btnContainer.y += num3 * speed;
+			float shiftUp = -300f - _currentControllerObj.y;
+			_btnContainer.y += shiftUp * speed;
 		}
 	}
 
@@ -627,20 +627,20 @@ public class UI_Screen_LevelSelect : UI_Screen_DeathSquared_Base
 		{
 			return;
 		}
-		float num = _maskFrameBottom.y + _maskFrameBottom.h2 + MGUIScreenBase.lineHeight;
+		float lastRowLimitY = _maskFrameBottom.y + _maskFrameBottom.h2 + MGUIScreenBase.lineHeight;
 		if (!(mgObj != null) || _levelObjects.Count <= 1)
 		{
 			return;
 		}
 		if (mgObj.y > 300f && _levelObjects[0].y > _topObjectAnchorY)
 		{
-			float num2 = 300f - mgObj.y;
-			_btnContainer.y += num2 * speed;
+			float shiftDown = 300f - mgObj.y;
+			_btnContainer.y += shiftDown * speed;
 		}
-		if (mgObj.y < -300f && _levelObjects[_levelObjects.Count - 1].y < num)
+		if (mgObj.y < -300f && _levelObjects[_levelObjects.Count - 1].y < lastRowLimitY)
 		{
-			float num3 = -300f - mgObj.y;
-			_btnContainer.y += num3 * speed;
+			float shiftUp = -300f - mgObj.y;
+			_btnContainer.y += shiftUp * speed;
 		}
 	}
 
