@@ -52,43 +52,43 @@ public class UI_Screen_Landing : UI_Screen_DeathSquared_Base
         if (titleGraphicName == "gMainLogo")
         {
             dsLogo.setColor(Color.black);
-            MGUIObject mGUIObject = createSprite("gMainLogoJP");
-            mGUIObject.s = 0.4f;
-            mGUIObject.x = dsLogo.x + dsLogo.w2 - mGUIObject.w2 - MGUIScreenBase.GetScaled(125f);
-            mGUIObject.y = dsLogo.y - dsLogo.h2 - mGUIObject.h2 / 2f;
+            MGUIObject subLogo = createSprite("gMainLogoJP");
+            subLogo.s = 0.4f;
+            subLogo.x = dsLogo.x + dsLogo.w2 - subLogo.w2 - MGUIScreenBase.GetScaled(125f);
+            subLogo.y = dsLogo.y - dsLogo.h2 - subLogo.h2 / 2f;
             // Parenting the sub-logo and the sticker to the logo makes them follow its slide-in
             // offset animation.
-            mGUIObject.transform.SetParent(dsLogo.transform);
+            subLogo.transform.SetParent(dsLogo.transform);
         }
-        MGUIObject mGUIObject2 = createSprite("gDemoSticker");
-        mGUIObject2.x = dsLogo.x + dsLogo.w2;
-        mGUIObject2.y = dsLogo.y - dsLogo.h2;
-        mGUIObject2.transform.SetParent(dsLogo.transform);
+        MGUIObject demoSticker = createSprite("gDemoSticker");
+        demoSticker.x = dsLogo.x + dsLogo.w2;
+        demoSticker.y = dsLogo.y - dsLogo.h2;
+        demoSticker.transform.SetParent(dsLogo.transform);
         dsLogo.addPositionOffsetAnimation(new Vector3(DSAssets.DSAnimationValues.G_HorizontalOffset_B, 0f, 0f), DSAssets.DSAnimationValues.G_EaseDuration_C, 0f, DSAssets.DSCurves.easeOutLong);
-        MGUIObject mGUIObject3 = createObj<MGUIObject>("_stripeObj");
-        mGUIObject3.LPZ();
+        MGUIObject stripeRow = createObj<MGUIObject>("_stripeObj");
+        stripeRow.LPZ();
         for (int i = 0; i < 20; i++)
         {
-            MGUIObject mGUIObject4 = mGUIObject3.createObj<MGUIObject>(DSAssets.UIPrefabs.Line45Thick, null);
-            MGMeshUtil.setMeshColor(mGUIObject4, DSColors.UIYellow);
-            mGUIObject4.s = 17f;
+            MGUIObject stripe = stripeRow.createObj<MGUIObject>(DSAssets.UIPrefabs.Line45Thick, null);
+            MGMeshUtil.setMeshColor(stripe, DSColors.UIYellow);
+            stripe.s = 17f;
             // Stripes are spaced 220 plus the screen scale apart, so 20 of them span the width;
             // the whole row slides left as one.
-            mGUIObject4.x = MGUIScreenBase.leftBorder - MGUIScreenBase.leftPadding + (s + 220f) * (float)i;
-            mGUIObject4.z = 290f;
+            stripe.x = MGUIScreenBase.leftBorder - MGUIScreenBase.leftPadding + (s + 220f) * (float)i;
+            stripe.z = 290f;
         }
-        mGUIObject3.ly = MGUIScreenBase.bottomBorder + 75f;
-        mGUIObject3.addPositionOffsetAnimation(new Vector3(0f - DSAssets.DSAnimationValues.LS_GreyStripeDistance, 0f, 0f), DSAssets.DSAnimationValues.LS_StripeDuration, 0f, DSAssets.DSCurves.easeOutLong);
-        MGTextField mGTextField = createText("v" + AppMain.instance.displayInternalVersion, DSAssets.FS_B2, MGTextField.hAlign.left, MGTextField.vAlign.bottom, DSColors.UIMediumGrey, DSAssets.FontLink.BlenderMedium);
-        mGTextField.x = MGUIScreenBase.leftBorder + MGUIScreenBase.GetScaled(10f);
-        mGTextField.y = MGUIScreenBase.topBorder - MGUIScreenBase.GetScaled(10f);
+        stripeRow.ly = MGUIScreenBase.bottomBorder + 75f;
+        stripeRow.addPositionOffsetAnimation(new Vector3(0f - DSAssets.DSAnimationValues.LS_GreyStripeDistance, 0f, 0f), DSAssets.DSAnimationValues.LS_StripeDuration, 0f, DSAssets.DSCurves.easeOutLong);
+        MGTextField versionText = createText("v" + AppMain.instance.displayInternalVersion, DSAssets.FS_B2, MGTextField.hAlign.left, MGTextField.vAlign.bottom, DSColors.UIMediumGrey, DSAssets.FontLink.BlenderMedium);
+        versionText.x = MGUIScreenBase.leftBorder + MGUIScreenBase.GetScaled(10f);
+        versionText.y = MGUIScreenBase.topBorder - MGUIScreenBase.GetScaled(10f);
         RebuildButtonPrompt();
         // The bot stack is instantiated outside the MG object tree, so handleX detaches and
         // destroys it by hand.
         botStack = Object.Instantiate(DSAssets.UIPrefabs.UIBotStack);
         botStack.SetParent(base.transform);
-        UI_Botstack component = botStack.GetComponent<UI_Botstack>();
-        component.SetHats();
+        UI_Botstack botStackUI = botStack.GetComponent<UI_Botstack>();
+        botStackUI.SetHats();
         UI_MenuSystem.instance.ToggleUIPlayersVisible(false);
     }
 
@@ -156,18 +156,18 @@ public class UI_Screen_Landing : UI_Screen_DeathSquared_Base
         {
             // Otherwise the text before the X goes left of the icon and any text after it goes
             // right; RemoveEmptyEntries drops an empty tail, so textB is optional.
-            string[] array = text.Split(new char[] { 'X' }, System.StringSplitOptions.RemoveEmptyEntries);
-            // An empty copy string would leave this array empty and array[0] would throw.
-            textA = createText(array[0], DSAssets.FS_H3, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIDarkerGrey, DTranslation.GetHeavyFont());
+            string[] promptParts = text.Split(new char[] { 'X' }, System.StringSplitOptions.RemoveEmptyEntries);
+            // An empty copy string would leave promptParts empty and promptParts[0] would throw.
+            textA = createText(promptParts[0], DSAssets.FS_H3, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIDarkerGrey, DTranslation.GetHeavyFont());
             textA.ly = dsLogo.ly - dsLogo.h2 - MGUIScreenBase.GetScaled(450f);
             textA.lx = MGUIScreenBase.leftBorder + MGUIScreenBase.leftPadding;
             button = createSprite(UIO_ButtonPrompts.GetPlatformFaceButton(0));
             button.ly = textA.ly;
             button.lx = textA.lx + textA.w + button.w2 + 10f;
             button.s = 0.75f;
-            if (array.Length > 1)
+            if (promptParts.Length > 1)
             {
-                textB = createText(array[1], DSAssets.FS_H3, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIDarkerGrey, DTranslation.GetHeavyFont());
+                textB = createText(promptParts[1], DSAssets.FS_H3, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIDarkerGrey, DTranslation.GetHeavyFont());
                 textB.ly = textA.ly;
                 textB.lx = button.lx + button.w2 + 20f;
             }
