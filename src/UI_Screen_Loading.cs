@@ -22,10 +22,10 @@ public class UI_Screen_Loading : UI_Screen_DeathSquared_Base
     protected override void createScreenArrangement()
     {
         base.createScreenArrangement();
-        MGUIObject mGUIObject = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
-        mGUIObject.s = 10000f;
-        mGUIObject.z = 100f;
-        mGUIObject.setColor(Color.white);
+        MGUIObject background = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
+        background.s = 10000f;
+        background.z = 100f;
+        background.setColor(Color.white);
     }
 
     public override void Update()
