@@ -350,16 +350,16 @@ public class UI_Screen_DeathSquared_Base : MGUIScreenBase
     }
     public void CreateSettingsButton()
     {
-        MGUIObject backButton = createSprite("gMobileSettings");
-        backButton.name = "Settings";
-        backButton.x = rightBorder - (backButton.w2) - MGUIScreenBase.GetScaled(150f);
-        backButton.y = _screenTitle.y;
-        backButton.lz = -300f;
+        MGUIObject settingsButton = createSprite("gMobileSettings");
+        settingsButton.name = "Settings";
+        settingsButton.x = rightBorder - (settingsButton.w2) - MGUIScreenBase.GetScaled(150f);
+        settingsButton.y = _screenTitle.y;
+        settingsButton.lz = -300f;
         // The settings button gets every phase, but SettingsClicked acts only on up.
-        this.setObjectInteraction(backButton, SettingsClicked, MGUIInteraction.interactionPhase.all);
+        this.setObjectInteraction(settingsButton, SettingsClicked, MGUIInteraction.interactionPhase.all);
 
-        var backCol = backButton.GetComponent<BoxCollider>();
-        backCol.size = new Vector3(200, 200, 1);
+        var settingsCol = settingsButton.GetComponent<BoxCollider>();
+        settingsCol.size = new Vector3(200, 200, 1);
     }
     public void SettingsClicked(MGUIInteraction uii)
     {
