@@ -877,16 +877,8 @@ public class UI_Screen_DeathSquared_Base : MGUIScreenBase
 
         #region Joysticks
 
-        int loopCount = 0;
-
         foreach (Player p in ReInput.players.AllPlayers)
         {
-            loopCount++;
-            if (loopCount > 4)
-            {
-                loopCount = 4;
-            }
-
             if (p.GetButton("LeftShoulder"))
             {
                 _leftShoulderDown = true;
