@@ -19,7 +19,7 @@ public class UI_Screen_VaultSelect : UI_Screen_DeathSquared_Base
         string str_2p = UnitySheetsData.Copy.txt_ui_2p.GetCopy();
         string str_4p = UnitySheetsData.Copy.txt_ui_4p.GetCopy();
         // Any non-zero UnlockAllLevels value unlocks both sets regardless of progress counts.
-        bool unlockAction = (UserDataManager.PrimaryUser.GetInt("UnlockAllLevels", 0) != 0);
+        bool unlockAll = (UserDataManager.PrimaryUser.GetInt("UnlockAllLevels", 0) != 0);
 
         screenName = UnitySheetsData.Copy.txt_ui_vault.GetCopy();
         base.createScreenArrangement();
@@ -50,7 +50,7 @@ public class UI_Screen_VaultSelect : UI_Screen_DeathSquared_Base
 
 
         //Story Mode
-        if (UserDataManager.PrimaryUser.GetInt("levelsCompleteStory") >= 80 || unlockAction)
+        if (UserDataManager.PrimaryUser.GetInt("levelsCompleteStory") >= 80 || unlockAll)
         {
             // 2p unlocks at 80 completed story levels; the same threshold is checked again in
             // handleStory, so change both together.
@@ -69,17 +69,17 @@ public class UI_Screen_VaultSelect : UI_Screen_DeathSquared_Base
             _options.getItemByName(str_2p, false).SetRolloverDetails(DSAssets.FS_B1, DTranslation.GetMediumFont(), DSColors.UIRed, 0, GetScaled(70));
             // Thin full-width grey bar drawn at the locked item's height; the 10000 width just has
             // to exceed any screen.
-            MGUIObject _moob = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
-            _moob.x = 0;
-            _moob.y = _options.getItemByName(str_2p, false).y;
-            _moob.sx = 10000;
-            _moob.sy = 10;
-            _moob.setColor(DSColors.UILightGrey);
+            MGUIObject lockBar = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
+            lockBar.x = 0;
+            lockBar.y = _options.getItemByName(str_2p, false).y;
+            lockBar.sx = 10000;
+            lockBar.sy = 10;
+            lockBar.setColor(DSColors.UILightGrey);
         }
 
 
         //Party Mode
-        if (UserDataManager.PrimaryUser.GetInt("levelsCompleteParty") >= 40 || unlockAction)
+        if (UserDataManager.PrimaryUser.GetInt("levelsCompleteParty") >= 40 || unlockAll)
         {
             // 4p unlocks at 40 completed party levels; handleParty repeats this threshold.
             _options.addToSelectionList(str_4p, "party", new string[] { "" }, UIO_SelectorStackItem.StackItemType.Button, handleParty);
@@ -91,12 +91,12 @@ public class UI_Screen_VaultSelect : UI_Screen_DeathSquared_Base
             _options.getItemByName(str_4p, false).showArrow = false;
             _options.getItemByName(str_4p, false).changeLabelTo("");
             _options.getItemByName(str_4p, false).SetRolloverDetails(DSAssets.FS_B1, DTranslation.GetMediumFont(), DSColors.UIRed, 0, GetScaled(70));
-            MGUIObject _moob = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
-            _moob.x = 0;
-            _moob.y = _options.getItemByName(str_4p, false).y;
-            _moob.sx = 10000;
-            _moob.sy = 10;
-            _moob.setColor(DSColors.UILightGrey);
+            MGUIObject lockBar = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
+            lockBar.x = 0;
+            lockBar.y = _options.getItemByName(str_4p, false).y;
+            lockBar.sx = 10000;
+            lockBar.sy = 10;
+            lockBar.setColor(DSColors.UILightGrey);
 
 
         }
@@ -120,13 +120,13 @@ public class UI_Screen_VaultSelect : UI_Screen_DeathSquared_Base
     }
     void handleParty(MGUIInteraction obj)
     {
-        bool isFollowers = false;
+        bool hasJoystick = false;
         // The party set only opens when at least one joystick is connected.
         if (Rewired.ReInput.controllers.joystickCount > 0)
         {
-            isFollowers = true;
+            hasJoystick = true;
         }
-        if (isFollowers)
+        if (hasJoystick)
         {
             if (UserDataManager.PrimaryUser.GetInt("levelsCompleteParty") >= 40 || UserDataManager.PrimaryUser.GetInt("UnlockAllLevels") != 0)
             {
