@@ -72,7 +72,7 @@ public class UI_Screen_Settings : UI_Screen_DeathSquared_Base
         }
         // The options array is ordered off, on so that index 0 means disabled and index 1 enabled,
         // matching subsValue.
-        _options.addToSelectionList(subsLabel, "subtitles", new string[] { offTxt, onTxt }, UIO_SelectorStackItem.StackItemType.Toggle, null, 0f, -1f, -1f, (int)subsValue, false);
+        _options.addToSelectionList(subsLabel, "subtitles", new string[] { offTxt, onTxt }, UIO_SelectorStackItem.StackItemType.Toggle, null, 0f, -1f, -1f, subsValue, false);
         // Volume sliders store the selected index (0-10) rather than a float, so a stored default
         // of 5 selects the "0.5" step; the labels only describe the step.
         _options.addToSelectionList(musicVolLabel, "musicVol", new string[] { "0", "0.1", "0.2", "0.3", "0.4", "0.5", "0.6", "0.7", "0.8", "0.9", "1" }, UIO_SelectorStackItem.StackItemType.Slider, null, 0f, -1f, -1f, UserDataManager.PrimaryUser.GetInt("musicVol", 5), false);
@@ -102,13 +102,13 @@ public class UI_Screen_Settings : UI_Screen_DeathSquared_Base
             creditsBtn.x = MGUIScreenBase.leftBorder + MGUIScreenBase.leftPadding + creditsBtn.w2;
         }
 
-        MGUIObject hintsBtn = CreateButton($"{UnitySheetsData.Copy.txt_mobile_support.GetCopy()} | V: {Application.version}");
-        setObjectInteraction(hintsBtn, HandleSupport, MGUIInteraction.interactionPhase.up, 1f);
-        hintsBtn.GetComponent<BoxCollider>().size = Vector3.one;
-        hintsBtn.y = creditsBtn.y;
+        MGUIObject supportBtn = CreateButton($"{UnitySheetsData.Copy.txt_mobile_support.GetCopy()} | V: {Application.version}");
+        setObjectInteraction(supportBtn, HandleSupport, MGUIInteraction.interactionPhase.up, 1f);
+        supportBtn.GetComponent<BoxCollider>().size = Vector3.one;
+        supportBtn.y = creditsBtn.y;
         // Each button in the row is placed from the right border of the one before it plus a 25
         // unit gap, so the creation order sets the left to right order.
-        hintsBtn.x = creditsBtn.borderRight + MGUIScreenBase.GetScaled(25f) + hintsBtn.w2;
+        supportBtn.x = creditsBtn.borderRight + MGUIScreenBase.GetScaled(25f) + supportBtn.w2;
 
         //HINTS
 
@@ -116,7 +116,7 @@ public class UI_Screen_Settings : UI_Screen_DeathSquared_Base
         setObjectInteraction(googleButton, HandleGoogleLogin, MGUIInteraction.interactionPhase.up, 1f);
         googleButton.GetComponent<BoxCollider>().size = Vector3.one;
         googleButton.y = creditsBtn.y;
-        googleButton.x = hintsBtn.borderRight + MGUIScreenBase.GetScaled(25f) + googleButton.w2;
+        googleButton.x = supportBtn.borderRight + MGUIScreenBase.GetScaled(25f) + googleButton.w2;
         //GOOGLE BUTTON
 
         achievementButton = CreateAndroidButton("gGoogleAchievements");
