@@ -93,10 +93,10 @@ public class UI_Screen_ModeSelect : UI_Screen_DeathSquared_Base
 
         _twoP = _options.addToSelectionList(s_story, "story", new string[]{""}, UIO_SelectorStackItem.StackItemType.Button, handleStory);
         _options.getItemByName(s_story).AddBackground();
-        bool unlockPremieFlag = UserDataManager.PrimaryUser.GetInt("UnlockAllLevels", 0) != 0;
+        bool unlockAll = UserDataManager.PrimaryUser.GetInt("UnlockAllLevels", 0) != 0;
         // The vault unlocks after 80 story levels or when the unlock-all flag is nonzero.
         // HandleVaults repeats this same check when pressed.
-        if(UserDataManager.PrimaryUser.GetInt("levelsCompleteStory", 0) >= 80 || unlockPremieFlag)
+        if(UserDataManager.PrimaryUser.GetInt("levelsCompleteStory", 0) >= 80 || unlockAll)
         {
             _options.addToSelectionList(s_vaults, "vault", new string[] { "" }, UIO_SelectorStackItem.StackItemType.Button, HandleVaults);
         }
