@@ -80,7 +80,6 @@ public class UI_Screen_Email : UI_Screen_DeathSquared_Base
         _whiteBar.y = _heading.y + GetScaled(2);
         _whiteBar.z = 999f;
         
-        float num = leftBorder + leftPadding - 10f;
         _whiteBar.sx = _heading.rendererWidth + GetScaled(60);
         _whiteBar.lx = _heading.lx + _whiteBar.w2;
 		_whiteBar.transform.localScale = new Vector3(_whiteBar.sx, _whiteBar.sy, _whiteBar.sz);
@@ -91,10 +90,10 @@ public class UI_Screen_Email : UI_Screen_DeathSquared_Base
         _headingBar.sz = 1f;
         _headingBar.y = _heading.y + GetScaled(2);
         _headingBar.z = 390f;
-        float num2 = leftBorder + leftPadding;
-        float num3 = MGUIScreenBase.geoSquareScale * (-num2);
+        float contentLeft = leftBorder + leftPadding;
+        float headingBarWidth = MGUIScreenBase.geoSquareScale * (-contentLeft);
 		_headingBar.transform.localPosition = new Vector3(0, _headingBar.y, _headingBar.z);
-        _headingBar.transform.localScale = new Vector3(num3, _headingBar.sy, _headingBar.sz);
+        _headingBar.transform.localScale = new Vector3(headingBarWidth, _headingBar.sy, _headingBar.sz);
 
         senderTitle = createText("// Sender", DSAssets.FS_H4, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIMediumGrey, DSAssets.FontLink.BlenderMedium);
         senderTitle.lx = leftBorder + leftPadding;
@@ -133,11 +132,11 @@ public class UI_Screen_Email : UI_Screen_DeathSquared_Base
         underscoreBar.z = 995f;
 
 
-        float num4 = rightBorder - GetScaled(600f);
+        float priorityX = rightBorder - GetScaled(600f);
 
 
         msgPriority = createText("MESSAGE PRIORITY", DSAssets.FS_H6, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIMediumGrey, DSAssets.FontLink.BlenderMedium);
-        msgPriority.lx = num4;
+        msgPriority.lx = priorityX;
         msgPriority.ly = senderField.ly;
 
         msgUnderscore = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare, null);
@@ -146,18 +145,17 @@ public class UI_Screen_Email : UI_Screen_DeathSquared_Base
         msgUnderscore.sy = 1f;
         msgUnderscore.sz = 1f;
         msgUnderscore.ly = msgPriority.ly - GetScaled(20f);
-        msgUnderscore.lx = num4 + msgUnderscore.w2;
+        msgUnderscore.lx = priorityX + msgUnderscore.w2;
         msgLvl = createText("LEVEL 4: HIGH", DSAssets.FS_H6, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIMediumGrey, DSAssets.FontLink.BlenderMedium);
-        msgLvl.lx = num4;
+        msgLvl.lx = priorityX;
         msgLvl.ly = msgUnderscore.ly - GetScaled(20f);
         msgLvl.lz = -12f;
-        float num5 = msgLvl.y;
 
         greyBars = new List<MGUIObject>();
 
         logoSprite = createSprite<MGUIObject>("gOCLogo");
         logoSprite.s = 0.39f;
-        logoSprite.x = rightBorder + num2 * 0.5f;
+        logoSprite.x = rightBorder + contentLeft * 0.5f;
         logoSprite.y = _screenTitle.y + _screenTitle.h2 - logoSprite.h2;
         logoSprite.z = _headingBar.z;
         // START
@@ -180,9 +178,9 @@ public class UI_Screen_Email : UI_Screen_DeathSquared_Base
         FillTextField(msgPriority, msgPriority.currentString, 3.5f);
         GrowBar(msgUnderscore, 3.5f);
         FillTextField(msgLvl, "LEVEL 4: HIGH", 3.5f);
-        foreach (MGUIObject mguiobject in greyBars)
+        foreach (MGUIObject greyBar in greyBars)
         {
-            GrowBar(mguiobject, 3.5f);
+            GrowBar(greyBar, 3.5f);
         }
         // End
 
@@ -235,9 +233,9 @@ public class UI_Screen_Email : UI_Screen_DeathSquared_Base
             ShrinkBar(underscoreBar);
             ShrinkBar(logoSprite);
             ShrinkBar(smallMail);
-            foreach (MGUIObject mguiobject in greyBars)
+            foreach (MGUIObject greyBar in greyBars)
             {
-                ShrinkBar(mguiobject);
+                ShrinkBar(greyBar);
             }
             // The screen reports the cutscene as finished 1 second after the outro starts, so the
             // outro animations get that long to play.
