@@ -9,7 +9,7 @@ using ExtensionMethods;
 /// </summary>
 public class UI_Screen_MessageReceived : UI_Screen_DeathSquared_Base
 {
-    private float creditsY;
+    private float firstLineY;
 
 	#region engine
 	public UI_Screen_MessageReceived () {}
@@ -21,12 +21,12 @@ public class UI_Screen_MessageReceived : UI_Screen_DeathSquared_Base
 
 	protected override void createScreenArrangement () {
 		base.createScreenArrangement ();
-        MGUIObject mg = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
-		mg.setColor(Color.white);
+        MGUIObject backdrop = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
+		backdrop.setColor(Color.white);
         // A huge white square pushed back to z 1000 serves as a full-screen backdrop behind the
         // text.
-        mg.s = 1000000;
-		mg.z = 1000;
+        backdrop.s = 1000000;
+		backdrop.z = 1000;
 		createTitle (DSColors.UIRed,DSColors.UIMediumGrey,true);
 
         MGTextField receivedText = createText("RE: PROTOCOL DEVIATION", DSAssets.FS_H2, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIMediumGrey, DSAssets.FontLink.BlenderMedium);
@@ -44,20 +44,20 @@ public class UI_Screen_MessageReceived : UI_Screen_DeathSquared_Base
         // Parenting the bar to the heading makes it follow the heading's transform.
         _titleBar.transform.SetParent(receivedText.transform);
 
-        creditsY = receivedText.y - GetScaled(150);
+        firstLineY = receivedText.y - GetScaled(150);
 
         // The hex code is spliced into rich-text colour tags, so the metadata values render darker
         // than their labels.
-        var textColorHexPigeon = ExtentionsColor.ColorToHex_24bit (DSColors.UIMediumDarkGrey);
-        Debug.Log("darkgreycolor;" + textColorHexPigeon);
-        string[] creditsStrings = new string[] {
-            "// Sender <color=#"+textColorHexPigeon+ ">ART BINGROSE</color>",
-            "// Position <color=#" + textColorHexPigeon + ">ASS INTL HEAD COMMS, OMNICORP</color>",
-            "// Time <color=#" + textColorHexPigeon + ">22:32 HRS</color>",
+        var valueColorHex = ExtentionsColor.ColorToHex_24bit (DSColors.UIMediumDarkGrey);
+        Debug.Log("darkgreycolor;" + valueColorHex);
+        string[] messageLines = new string[] {
+            "// Sender <color=#"+valueColorHex+ ">ART BINGROSE</color>",
+            "// Position <color=#" + valueColorHex + ">ASS INTL HEAD COMMS, OMNICORP</color>",
+            "// Time <color=#" + valueColorHex + ">22:32 HRS</color>",
             "Ut enim ad minima veniam, quis nostrum exercitationem ullam corporis suscipit laboriosam, nisi ut aliquid ex ea commodi consequatur",
             "<color=#FF0000>-05 OMNICREDITS</color>"
         };
-        StartCoroutine(CreateTextLines(0, leftBorder + leftPadding, creditsY - GetScaled(62), GetScaled(22), receivedText.transform, creditsStrings));
+        StartCoroutine(CreateTextLines(0, leftBorder + leftPadding, firstLineY - GetScaled(62), GetScaled(22), receivedText.transform, messageLines));
     }
 
     /// <summary>
@@ -65,30 +65,30 @@ public class UI_Screen_MessageReceived : UI_Screen_DeathSquared_Base
     /// starts 0.1 s after the previous one and is given its own delay of i*2 s, so line 3 begins
     /// typing after about 0.2 + 4 s. The index argument is unused.
     /// </summary>
-    IEnumerator CreateTextLines(int index, float leftX, float topY, float spacingY, Transform parent, params string[] names)
+    IEnumerator CreateTextLines(int index, float leftX, float topY, float spacingY, Transform parent, params string[] lines)
     {
-        MGTextField[] fields = new MGTextField[names.Length];
+        MGTextField[] fields = new MGTextField[lines.Length];
         int i = 0;
-        for (; i < names.Length; i++) {
-            MGTextField creditsText = createText(" ", DSAssets.FS_B1, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIMediumGrey, DSAssets.FontLink.BlenderMedium,100);
-            creditsText.x = leftX;
+        for (; i < lines.Length; i++) {
+            MGTextField lineField = createText(" ", DSAssets.FS_B1, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIMediumGrey, DSAssets.FontLink.BlenderMedium,100);
+            lineField.x = leftX;
             if(i > 0)
             {
                 // Each field goes below the previous one by that field's full height plus its half
                 // height plus spacingY.
-                creditsText.y = fields[i - 1].y - fields[i - 1].h - fields[i - 1].h2 - spacingY;
+                lineField.y = fields[i - 1].y - fields[i - 1].h - fields[i - 1].h2 - spacingY;
             }
             else
             {
-                // The first line is anchored at creditsY, not at the topY argument.
-                creditsText.y = creditsY;
+                // The first line is anchored at firstLineY, not at the topY argument.
+                lineField.y = firstLineY;
             }
-            fields[i] = creditsText;
+            fields[i] = lineField;
         }
 
-        for (i = 0; i < names.Length; i++)
+        for (i = 0; i < lines.Length; i++)
         {
-            StartCoroutine(StringTypingAnimation(fields[i], names[i], i*2));
+            StartCoroutine(StringTypingAnimation(fields[i], lines[i], i*2));
             yield return new WaitForSeconds(0.1f);
         }
 
@@ -106,21 +106,21 @@ public class UI_Screen_MessageReceived : UI_Screen_DeathSquared_Base
         yield return null;
     }
 
-    IEnumerator StringTypingAnimation( MGTextField t, string s, float waitTime)
+    IEnumerator StringTypingAnimation( MGTextField field, string text, float waitTime)
     {
-        t.setString("");
+        field.setString("");
         yield return new WaitForSeconds(waitTime);
-        for (int x = 0; x < s.Length; x++)
+        for (int i = 0; i < text.Length; i++)
         {
-            if(s[x] == '<')
+            if(text[i] == '<')
             {
                 // Jumps past a whole rich-text tag so a partial tag is never shown. A '<' with no
-                // closing '>' gives IndexOf -1, which makes x 0 and restarts typing from the
+                // closing '>' gives IndexOf -1, which makes i 0 and restarts typing from the
                 // beginning.
-                x = s.IndexOf('>', x) + 1;
+                i = text.IndexOf('>', i) + 1;
             }
             // Min keeps the substring in range when a tag runs to the end of the string.
-            t.setString(s.Substring(0, Mathf.Min(x + 1, s.Length)));
+            field.setString(text.Substring(0, Mathf.Min(i + 1, text.Length)));
             yield return new WaitForSeconds(0.01f);
         }
         yield return new WaitForSeconds(0.1f);
