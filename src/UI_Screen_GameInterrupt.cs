@@ -73,14 +73,14 @@ public class UI_Screen_GameInterrupt : UI_Screen_DeathSquared_Base
             stripe.z = 50;
         }
 
-        MGUIObject redLine = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
-        redLine.sx = (MGUIScreenBase.rightBorder * 2) - MGUIScreenBase.gridLineLeft * 2;
-        MGMeshUtil.setMeshColor(redLine, Color.white);
+        MGUIObject whitePanel = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
+        whitePanel.sx = (MGUIScreenBase.rightBorder * 2) - MGUIScreenBase.gridLineLeft * 2;
+        MGMeshUtil.setMeshColor(whitePanel, Color.white);
         // The white panel reaches from 100 below the top down to 230 above the bottom, both
         // scaled.
         float height = (MGUIScreenBase.topBorder * 2) - MGUIScreenBase.GetScaled(230) - MGUIScreenBase.GetScaled(100);
-        redLine.sy = height;
-        redLine.y = MGUIScreenBase.topBorder - MGUIScreenBase.GetScaled(100) - height / 2;
+        whitePanel.sy = height;
+        whitePanel.y = MGUIScreenBase.topBorder - MGUIScreenBase.GetScaled(100) - height / 2;
 
         MGTextField textA = createText("textA", DSAssets.FS_H3, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIRed, DSAssets.FontLink.BlenderMedium);
         if (controllerDisconnected)
@@ -92,7 +92,7 @@ public class UI_Screen_GameInterrupt : UI_Screen_DeathSquared_Base
             textA.setString("ALL USERS SIGNED OUT");
         }
         textA.x = MGUIScreenBase.leftBorder + MGUIScreenBase.leftPadding;
-        textA.y = redLine.y + textA.h;
+        textA.y = whitePanel.y + textA.h;
 
         MGTextField textB = createText("textB", DSAssets.FS_H3, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIDarkerGrey, DSAssets.FontLink.BlenderMedium);
         if (controllerDisconnected)
@@ -104,11 +104,11 @@ public class UI_Screen_GameInterrupt : UI_Screen_DeathSquared_Base
             textB.setString("SIGN IN A USER TO CONTINUE");
         }
         textB.x = MGUIScreenBase.leftBorder + MGUIScreenBase.leftPadding;
-        textB.y = redLine.y - textB.h;
+        textB.y = whitePanel.y - textB.h;
 
         MGUIObject xButton = createSprite(UIO_ButtonPrompts.GetPlatformFaceButton(0));
         xButton.x = MGUIScreenBase.leftBorder + MGUIScreenBase.leftPadding + xButton.w2;
-        xButton.y = redLine.borderBottom + MGUIScreenBase.GetScaled(100);
+        xButton.y = whitePanel.borderBottom + MGUIScreenBase.GetScaled(100);
         xButton.s = .75f;
 
         MGTextField xText = createText("RESUME", DSAssets.FS_H5, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIDarkerGrey, DSAssets.FontLink.BlenderMedium);
