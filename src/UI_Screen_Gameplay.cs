@@ -20,7 +20,7 @@ public class UI_Screen_Gameplay : UI_Screen_DeathSquared_Base
     private float _endTimer;
 
 	private Color _white50 = new Color( 1f,1f,1f, 0.5f );
-	private Color _white25 = new Color( 1f,1f,1f, 0.33f );
+	private Color _white33 = new Color( 1f,1f,1f, 0.33f );
 
     private MGBaseObject _splitScreenDivide;
 
@@ -354,7 +354,7 @@ public class UI_Screen_Gameplay : UI_Screen_DeathSquared_Base
 			}
 			else {
 				
-				_gameplaySystemOverlay.setColor( _white25 );
+				_gameplaySystemOverlay.setColor( _white33 );
 			}
 		}
 
