@@ -204,14 +204,14 @@ public class UI_Screen_LabReport : UI_Screen_DeathSquared_Base
 		_testResults.y = topBorder - GetScaled(177);
 		_testResults.z = -280;
 		
-		var tRTUnderline = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
-		tRTUnderline.setColor(DSColors.UIDarkGrey);
-		tRTUnderline.sx = GetScaled(180);
-		tRTUnderline.sy = 5;
-		tRTUnderline.x = _testResults.x + tRTUnderline.w2;
-		tRTUnderline.y = _testResults.y - _testResults.h2 - tRTUnderline.h2 - GetScaled(10);
-		tRTUnderline.z = -280;
-		tRTUnderline.transform.SetParent(_testResults.transform);
+		var testResultsUnderline = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
+		testResultsUnderline.setColor(DSColors.UIDarkGrey);
+		testResultsUnderline.sx = GetScaled(180);
+		testResultsUnderline.sy = 5;
+		testResultsUnderline.x = _testResults.x + testResultsUnderline.w2;
+		testResultsUnderline.y = _testResults.y - _testResults.h2 - testResultsUnderline.h2 - GetScaled(10);
+		testResultsUnderline.z = -280;
+		testResultsUnderline.transform.SetParent(_testResults.transform);
 		
 		// Deaths
 		var deathsTitle = createText(
@@ -355,13 +355,13 @@ public class UI_Screen_LabReport : UI_Screen_DeathSquared_Base
 	private void CreateDeathCountsAndVerdicts()
 	{
 		// Text strings
-		string verdictString = string.Empty;
-		string githubVerdictString = string.Empty;
+		string redVerdictString = string.Empty;
+		string blueVerdictString = string.Empty;
 		// The verdict strings are expected as a two-element array: index 0 goes on the red row and
 		// index 1 on the blue row.
 		string[] verdictStrings = DPlayerReview.GetDisplayStrings(GE_Engine.instance.GetPlayerRatings());
-		verdictString = verdictStrings[0];
-		githubVerdictString = verdictStrings[1];
+		redVerdictString = verdictStrings[0];
+		blueVerdictString = verdictStrings[1];
 		
 		// Red Skull
 		var redSkull = createSprite("gSkullLarge");
@@ -403,7 +403,7 @@ public class UI_Screen_LabReport : UI_Screen_DeathSquared_Base
 		// it stays hidden until its delayed step begins.
 		redSkull.x = -100000f;
         
-		var redVerdict = createText(verdictString, FS_H4, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIDarkGrey, DSAssets.FontLink.BlenderMedium);
+		var redVerdict = createText(redVerdictString, FS_H4, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIDarkGrey, DSAssets.FontLink.BlenderMedium);
 		redVerdict.x = rightBorder - GetScaled(screenWidth * 0.25f);
 		redVerdict.y = redDeaths.y;
 		redVerdict.z = redDeaths.z - 10;
@@ -447,7 +447,7 @@ public class UI_Screen_LabReport : UI_Screen_DeathSquared_Base
         blueDeaths.z = blueSkullBG.z;
 		blueDeaths.transform.SetParent(blueSkull.transform);
 
-		var blueVerdict = createText(githubVerdictString, FS_H4, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIDarkGrey, DSAssets.FontLink.BlenderMedium);
+		var blueVerdict = createText(blueVerdictString, FS_H4, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIDarkGrey, DSAssets.FontLink.BlenderMedium);
 		blueVerdict.x = rightBorder - GetScaled(screenWidth * 0.25f);
 		blueVerdict.y = blueDeaths.y;
 		blueVerdict.z = blueDeaths.z - 10;
