@@ -51,10 +51,7 @@ public class UI_Screen_DemoComplete : UI_Screen_DeathSquared_Base
 
         float rightFieldAnchor = (MGUIScreenBase.rightBorder - MGUIScreenBase.leftPadding);
 
-        float headingSpacing = -940.4661f;
-		// Not read anywhere below; headingSpacing itself is the value used as the x position of
-		// the copy and the continue label.
-		float vertSpacing = MGUIScreenBase.geoSquareScale * -headingSpacing;
+        float copyX = -940.4661f;
 
         _heading = createText("CONGRATULATIONS!", DSAssets.FS_H2, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIMediumGrey, DSAssets.FontLink.BlenderMedium);
         _heading.x = MGUIScreenBase.leftBorder + MGUIScreenBase.leftPadding;
@@ -70,13 +67,13 @@ public class UI_Screen_DemoComplete : UI_Screen_DeathSquared_Base
         _headingBar.x = rightFieldAnchor - _headingBar.w2;
 
         MGTextField bigCopy = createText(bigTextCopy, DSAssets.FS_H2, MGTextField.hAlign.left, MGTextField.vAlign.bottom, DSColors.UIDarkerGrey, DSAssets.FontLink.BlenderMedium, MGUIScreenBase.GetScaled(50));
-        bigCopy.x = headingSpacing;
+        bigCopy.x = copyX;
         // Both copy blocks hang below the heading, offset from its lower edge (y minus half
         // height) by 100 and 375 scaled units.
         bigCopy.y = _heading.y - _heading.h2 - MGUIScreenBase.GetScaled(100);
 
         MGTextField smallCopy = createText(smallTextCopy, DSAssets.FS_H4, MGTextField.hAlign.left, MGTextField.vAlign.bottom, DSColors.UIDarkGrey, DSAssets.FontLink.BlenderMedium, MGUIScreenBase.GetScaled(50));
-        smallCopy.x = headingSpacing;
+        smallCopy.x = copyX;
         smallCopy.y = _heading.y - _heading.h2 - MGUIScreenBase.GetScaled(375);
 
         MGTextField privCopyTitle = createText("PRIVILEGES INCLUDE", 32f, MGTextField.hAlign.left, MGTextField.vAlign.bottom, DSColors.UIDarkGrey, DSAssets.FontLink.BlenderMedium);
@@ -117,7 +114,7 @@ public class UI_Screen_DemoComplete : UI_Screen_DeathSquared_Base
 
         UIO_SelectorStackItem continueItem = _options.addToSelectionList(UnitySheetsData.Copy.txt_ui_continue.GetCopy(), "continue", new string[] { string.Empty }, UIO_SelectorStackItem.StackItemType.Button, handleContinue, 0, -1, -1, 0, false);
         continueItem.y = MGUIScreenBase.bottomBorder + MGUIScreenBase.GetScaled(200);
-        continueItem._stringField.x = headingSpacing;
+        continueItem._stringField.x = copyX;
         // Looked up by the same localized copy string used when adding the item, so the two calls
         // must stay in step.
         _currentControllerObj = _options.getItemByName(UnitySheetsData.Copy.txt_ui_continue.GetCopy(), false);
