@@ -177,7 +177,7 @@ public class UI_Screen_EndCredits : UI_Screen_DeathSquared_Base
         _stripeObj.z = -600;
 
         //bg
-        MGUIObject endCreditsBG = bg = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
+        MGUIObject endCreditsBG = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
         endCreditsBG.transform.SetParent(scrollContainer.transform);
             
         endCreditsBG.setColor(DSColors.UIDarkestGrey);
@@ -210,7 +210,7 @@ public class UI_Screen_EndCredits : UI_Screen_DeathSquared_Base
 
         bool is4by3 = is4By3AspectRatio;
         float fontSize = is4by3 ? DSAssets.FS_H5 : DSAssets.FS_H4;
-        float fontSize2 = is4by3 ? DSAssets.FS_H6 :DSAssets.FS_H5;
+        float companyFontSize = is4by3 ? DSAssets.FS_H6 :DSAssets.FS_H5;
 
         for (int i = 0; i < UnitySheetsData.Credits.Length; i++)
         {
@@ -266,7 +266,7 @@ public class UI_Screen_EndCredits : UI_Screen_DeathSquared_Base
                 person.ly = creditsY;
                 person.z = -100;
 
-                MGTextField company = createText(UnitySheetsData.Credits[i].quote.ToUpper(), fontSize2, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIMediumGrey, DSAssets.FontLink.BlenderMedium);
+                MGTextField company = createText(UnitySheetsData.Credits[i].quote.ToUpper(), companyFontSize, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIMediumGrey, DSAssets.FontLink.BlenderMedium);
                 company.transform.SetParent(scrollContainer.transform);
                 company.lx = MGUIScreenBase.leftBorder + MGUIScreenBase.GetScaled(MGUIScreenBase.screenWidth * 0.52f);
                 company.ly = creditsY;
@@ -298,12 +298,12 @@ public class UI_Screen_EndCredits : UI_Screen_DeathSquared_Base
                     license.setColor(DSColors.UIRed);
                 }
 
-                MGTextField license2 = createText(UnitySheetsData.Credits[i].quote, DSAssets.FS_H6, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIMediumGrey, DSAssets.FontLink.BlenderMedium);
-                license2.transform.SetParent(scrollContainer.transform);
-                license2.lx = MGUIScreenBase.leftBorder + MGUIScreenBase.leftPadding;
-                license2.ly = creditsY;
+                MGTextField licenseBody = createText(UnitySheetsData.Credits[i].quote, DSAssets.FS_H6, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIMediumGrey, DSAssets.FontLink.BlenderMedium);
+                licenseBody.transform.SetParent(scrollContainer.transform);
+                licenseBody.lx = MGUIScreenBase.leftBorder + MGUIScreenBase.leftPadding;
+                licenseBody.ly = creditsY;
 
-                license2.z = -100;
+                licenseBody.z = -100;
 
                 creditsY -= 125;
             }
