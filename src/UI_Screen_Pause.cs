@@ -107,10 +107,10 @@ public class UI_Screen_Pause : UI_Screen_DeathSquared_Base{
 
 
 
-        string screenTitle = GE_Engine.instance.currentRoom.level.displayName.ToUpper();
+        string levelName = GE_Engine.instance.currentRoom.level.displayName.ToUpper();
 
 
-        MGTextField lvlName_txt = createText(screenTitle, DSAssets.FS_H4, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIDarkerGrey, DSAssets.FontLink.BlenderMedium, 50);
+        MGTextField lvlName_txt = createText(levelName, DSAssets.FS_H4, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIDarkerGrey, DSAssets.FontLink.BlenderMedium, 50);
 
         // The level name sits 20 scaled units to the right of the number's width.
         lvlName_txt.x = lvlNumberText.x+ lvlNumberText.w + GetScaled(20f);
