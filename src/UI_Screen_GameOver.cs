@@ -95,11 +95,11 @@ public class UI_Screen_GameOver : UI_Screen_DeathSquared_Base
         time.x = timeIcon.x + MGUIScreenBase.GetScaled(75);
        
 
-        //kills
-        MGTextField kills = createText(GE_Settings.deathsInSession.ToString(),
+        //deaths
+        MGTextField deaths = createText(GE_Settings.deathsInSession.ToString(),
             DSAssets.FS_H2, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIMediumDarkGrey, DSAssets.FontLink.BlenderMedium);
-        kills.y = crossBoneIcon.y;
-        kills.x = crossBoneIcon.x + MGUIScreenBase.GetScaled(75);
+        deaths.y = crossBoneIcon.y;
+        deaths.x = crossBoneIcon.x + MGUIScreenBase.GetScaled(75);
 
         //greyline
         MGUIObject greyLine = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
