@@ -40,12 +40,12 @@ public class UIO_SelectorStack : MGUIObject
         // writes it under that ID.
         if (selectionID.Length > 0)
         {
-            int @int = UserDataManager.PrimaryUser.GetInt(selectionID, -1);
+            int storedIndex = UserDataManager.PrimaryUser.GetInt(selectionID, -1);
             // A stored index past the end of the list is ignored and selection stays on row 0; -1
             // means nothing has been stored.
-            if (@int > -1 && _listItems.Count > @int)
+            if (storedIndex > -1 && _listItems.Count > storedIndex)
             {
-                _currentListIndex = @int;
+                _currentListIndex = storedIndex;
                 _selectedItem = _listItems[_currentListIndex];
             }
         }
@@ -104,13 +104,11 @@ public class UIO_SelectorStack : MGUIObject
         // Scale is reset to one before positioning so that the y values set here line up with the
         // row spacing.
         base.transform.localScale = Vector3.one;
-        int num = 0;
-        float num2 = yAnchor;
+        float rowY = yAnchor;
         foreach (UIO_SelectorStackItem listItem in _listItems)
         {
-            listItem.y = num2;
-            num2 -= listItem.h + listItem.lineHeight + listItem.gap;
-            num++;
+            listItem.y = rowY;
+            rowY -= listItem.h + listItem.lineHeight + listItem.gap;
         }
     }
 
@@ -124,58 +122,58 @@ public class UIO_SelectorStack : MGUIObject
             Debug.LogError("--- addToSelectionList() failed > no labels or itemID supplied");
             return null;
         }
-        UIO_SelectorStackItem uIO_SelectorStackItem = _parentContainer.createObj<UIO_SelectorStackItem>(itemID);
-        uIO_SelectorStackItem.labelArray = inLabelArray;
-        uIO_SelectorStackItem.callback = inCallback;
-        uIO_SelectorStackItem.selectionID = itemID;
-        uIO_SelectorStackItem.itemType = itemType;
-        uIO_SelectorStackItem.dataID = dataID;
+        UIO_SelectorStackItem newItem = _parentContainer.createObj<UIO_SelectorStackItem>(itemID);
+        newItem.labelArray = inLabelArray;
+        newItem.callback = inCallback;
+        newItem.selectionID = itemID;
+        newItem.itemType = itemType;
+        newItem.dataID = dataID;
         // A negative lineHeight or gap (the default -1) falls back to this stack's value; zero is
         // kept as given.
-        uIO_SelectorStackItem.lineHeight = ((lineHeight >= 0f) ? lineHeight : this.lineHeight);
-        uIO_SelectorStackItem.gap = ((gap >= 0f) ? gap : this.gap);
-        uIO_SelectorStackItem.defaultSetting = defaultIndex;
-        uIO_SelectorStackItem.isSettingsOption = isSettingsOption;
-        uIO_SelectorStackItem.parentStack = this;
+        newItem.lineHeight = ((lineHeight >= 0f) ? lineHeight : this.lineHeight);
+        newItem.gap = ((gap >= 0f) ? gap : this.gap);
+        newItem.defaultSetting = defaultIndex;
+        newItem.isSettingsOption = isSettingsOption;
+        newItem.parentStack = this;
         if (inLabelSize > 0f)
         {
-            uIO_SelectorStackItem.textSize = inLabelSize;
+            newItem.textSize = inLabelSize;
         }
         else
         {
-            uIO_SelectorStackItem.textSize = fontSizeOverride;
+            newItem.textSize = fontSizeOverride;
         }
-        uIO_SelectorStackItem.fontOverride = fontOverride;
-        uIO_SelectorStackItem.parentID = dataPrefix;
-        uIO_SelectorStackItem.transform.parent = base.transform;
-        _listItems.Add(uIO_SelectorStackItem);
+        newItem.fontOverride = fontOverride;
+        newItem.parentID = dataPrefix;
+        newItem.transform.parent = base.transform;
+        _listItems.Add(newItem);
         // A duplicate itemID is still added to the list and navigable, but getItemByName keeps
         // returning the first item with it.
         if (!_itemDictionary.ContainsKey(itemID))
         {
-            _itemDictionary.Add(itemID, uIO_SelectorStackItem);
+            _itemDictionary.Add(itemID, newItem);
         }
         else
         {
             Debug.LogWarning("itemID already in use: " + itemID);
         }
-        uIO_SelectorStackItem.buildItem();
+        newItem.buildItem();
         // Both branches register the same handler; with no callback given, a click cycles the
         // item's value instead.
         if (inCallback != null)
         {
-            _uiScreen.setObjectInteraction(uIO_SelectorStackItem, uIO_SelectorStackItem.OnInteraction);
+            _uiScreen.setObjectInteraction(newItem, newItem.OnInteraction);
         }
         else
         {
-            uIO_SelectorStackItem.callback = cycleByClick;
-            _uiScreen.setObjectInteraction(uIO_SelectorStackItem, uIO_SelectorStackItem.OnInteraction);
+            newItem.callback = cycleByClick;
+            _uiScreen.setObjectInteraction(newItem, newItem.OnInteraction);
         }
         // Marks the added row as current when its index matches the restored one, covering items
         // added after secondaryInit.
         if (_listItems.Count - 1 == _currentListIndex)
         {
-            _selectedItem = uIO_SelectorStackItem;
+            _selectedItem = newItem;
         }
         reshuffleListYStack();
         if (_uiScreen !=null)
@@ -183,10 +181,10 @@ public class UIO_SelectorStack : MGUIObject
             dsScreen = _uiScreen as UI_Screen_DeathSquared_Base;
             if (dsScreen != null)
             {
-                dsScreen.addToControllerObjects(uIO_SelectorStackItem);
+                dsScreen.addToControllerObjects(newItem);
             }
         }
-        return uIO_SelectorStackItem;
+        return newItem;
     }
 
     /// <summary>
@@ -229,7 +227,7 @@ public class UIO_SelectorStack : MGUIObject
     {
         if (inV != 0)
         {
-            int currentListIndex = _currentListIndex;
+            int previousIndex = _currentListIndex;
             _currentListIndex += inV;
             if (_currentListIndex < 0)
             {
@@ -240,9 +238,9 @@ public class UIO_SelectorStack : MGUIObject
                 _currentListIndex = 0;
             }
             // With one row, moving wraps back to the same index, so no deselect/select happens.
-            if (_currentListIndex != currentListIndex)
+            if (_currentListIndex != previousIndex)
             {
-                _listItems[currentListIndex].Deselect();
+                _listItems[previousIndex].Deselect();
                 _listItems[_currentListIndex].Select();
             }
             // Remembers the row so secondaryInit can restore it next time the menu opens.
