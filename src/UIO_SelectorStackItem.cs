@@ -91,8 +91,7 @@ public class UIO_SelectorStackItem : MGUIObject
     public override BoxCollider addCustomBoxCollider()
     {
         BoxCollider boxCollider = gameObject.AddComponent<BoxCollider>();
-        Vector3 vector = new Vector3(0f, 0f, 0f);
-        boxCollider.center = vector;
+        boxCollider.center = new Vector3(0f, 0f, 0f);
         // Very wide collider so a click anywhere along the row hits it; height matches the row's
         // lineHeight.
         boxCollider.size = new Vector3(Screen.width * 100, lineHeight, 1f);
@@ -128,7 +127,7 @@ public class UIO_SelectorStackItem : MGUIObject
         // A default past the last label is clamped to the last one; with no labels currentLabel
         // stays empty.
         currentCycleIndex = defaultSetting;
-        string text = string.Empty;
+        string title = string.Empty;
         if (labelArray.Length > 0)
         {
             if (currentCycleIndex >= labelArray.Length)
@@ -136,15 +135,15 @@ public class UIO_SelectorStackItem : MGUIObject
                 currentCycleIndex = labelArray.Length - 1;
             }
             currentLabel = labelArray[currentCycleIndex];
-            text = selectionID;
+            title = selectionID;
         }
         else
         {
-            text = selectionID;
+            title = selectionID;
         }
         if (labelArray.Length > 0)
         {
-            _stringField = _uiScreen.createText(text, textSize, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIDarkerGrey, (fontOverride != null) ? fontOverride : DSAssets.FontLink.BlenderMedium, 100f);
+            _stringField = _uiScreen.createText(title, textSize, MGTextField.hAlign.left, MGTextField.vAlign.center, DSColors.UIDarkerGrey, (fontOverride != null) ? fontOverride : DSAssets.FontLink.BlenderMedium, 100f);
             _stringField.transform.parent = base.transform;
             _stringField.LPZ();
             _stringField.x = MGUIScreenBase.leftBorder + MGUIScreenBase.leftPadding;
@@ -228,16 +227,15 @@ public class UIO_SelectorStackItem : MGUIObject
     /// </summary>
     public void changeLabelTo(string inLabel)
     {
-        int num = 0;
-        string[] array = labelArray;
-        foreach (string a in array)
+        int index = 0;
+        foreach (string label in labelArray)
         {
-            if (a == inLabel)
+            if (label == inLabel)
             {
-                changeLabelTo(num);
+                changeLabelTo(index);
                 break;
             }
-            num++;
+            index++;
         }
     }
 
@@ -278,11 +276,11 @@ public class UIO_SelectorStackItem : MGUIObject
     {
         if (itemType == StackItemType.Slider)
         {
-            float x = UI_MenuSystem.instance.uiCam.ScreenToWorldPoint(Input.mousePosition).x;
-            if (x < sliderBlock.x - sliderBlock.w2)
+            float clickX = UI_MenuSystem.instance.uiCam.ScreenToWorldPoint(Input.mousePosition).x;
+            if (clickX < sliderBlock.x - sliderBlock.w2)
             {
                 cycleOptions(-1);
-            } else if (x > sliderBlock.x + sliderBlock.w2)
+            } else if (clickX > sliderBlock.x + sliderBlock.w2)
             {
                 cycleOptions(1);
             }
@@ -304,11 +302,11 @@ public class UIO_SelectorStackItem : MGUIObject
             }
             else
             {
-                float x2 = UI_MenuSystem.instance.uiCam.ScreenToWorldPoint(Input.mousePosition).x;
-                if (x2 < _arrowToggleLeft.x + _arrowToggleLeft.w2)
+                float clickX = UI_MenuSystem.instance.uiCam.ScreenToWorldPoint(Input.mousePosition).x;
+                if (clickX < _arrowToggleLeft.x + _arrowToggleLeft.w2)
                 {
                     cycleOptions(-1);
-                } else if (x2 > _arrowToggleRight.x - _arrowToggleRight.w2)
+                } else if (clickX > _arrowToggleRight.x - _arrowToggleRight.w2)
                 {
                     cycleOptions(1);
                 }
@@ -318,21 +316,21 @@ public class UIO_SelectorStackItem : MGUIObject
 
     public void AddBackground()
     {
-        MGUIObject mGUIObject = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
-        mGUIObject.transform.SetParent(_stringField.transform);
-        mGUIObject.setColor(DSColors.UIYellow);
-        mGUIObject.LPZ();
-        mGUIObject.sy = 210f;
-        mGUIObject.sx = 1000f;
-        mGUIObject.x = _stringField.x - 50f + mGUIObject.w2;
-        mGUIObject.lz = 10f;
+        MGUIObject background = createObj<MGUIObject>(DSAssets.UIPrefabs.GeoSquare);
+        background.transform.SetParent(_stringField.transform);
+        background.setColor(DSColors.UIYellow);
+        background.LPZ();
+        background.sy = 210f;
+        background.sx = 1000f;
+        background.x = _stringField.x - 50f + background.w2;
+        background.lz = 10f;
         // Resizes the first collider found on this row or its children to the background, so
         // clicks hit the coloured area.
-        BoxCollider componentInChildren = GetComponentInChildren<BoxCollider>();
-        if (componentInChildren != null)
+        BoxCollider rowCollider = GetComponentInChildren<BoxCollider>();
+        if (rowCollider != null)
         {
-            componentInChildren.size = new Vector3(mGUIObject.w, mGUIObject.h, 1f);
-            componentInChildren.center = new Vector3(mGUIObject.transform.position.x - base.transform.position.x, 0f, 0f);
+            rowCollider.size = new Vector3(background.w, background.h, 1f);
+            rowCollider.center = new Vector3(background.transform.position.x - base.transform.position.x, 0f, 0f);
         }
     }
 
@@ -404,12 +402,12 @@ public class UIO_SelectorStackItem : MGUIObject
         {
             UserDataManager.PrimaryUser.SetInt(parentID + "_" + selectionID, currentCycleIndex);
         }
-        MGSoundManager.instance.playSoundByName((DSound)UnitySheetsData.Sound.ui_scroll, -1);
+        MGSoundManager.instance.playSoundByName(UnitySheetsData.Sound.ui_scroll, -1);
         // Toggles store the index; other types store the label as a float when it parses, else as
         // text.
         if (dataID != string.Empty)
         {
-            float result2 = 0f;
+            float parsedValue = 0f;
             if (itemType == StackItemType.Toggle)
             {
                 if (isSettingsOption)
@@ -421,15 +419,15 @@ public class UIO_SelectorStackItem : MGUIObject
                     UserDataManager.PrimaryUser.SetInt(dataID, currentCycleIndex);
                 }
             }
-            else if (float.TryParse(currentLabel, out result2))
+            else if (float.TryParse(currentLabel, out parsedValue))
             {
                 if (isSettingsOption)
                 {
-                    UserDataManager.SettingsData.SetFloat(dataID, result2);
+                    UserDataManager.SettingsData.SetFloat(dataID, parsedValue);
                 }
                 else
                 {
-                    UserDataManager.PrimaryUser.SetFloat(dataID, result2);
+                    UserDataManager.PrimaryUser.SetFloat(dataID, parsedValue);
                 }
             }
             else if (isSettingsOption)
@@ -454,7 +452,7 @@ public class UIO_SelectorStackItem : MGUIObject
     internal void Deselect()
     {
         selected = false;
-        if ((bool)sliderBlock)
+        if (sliderBlock)
         {
             sliderBlockScale = 10f;
         }
@@ -471,7 +469,7 @@ public class UIO_SelectorStackItem : MGUIObject
     internal void Select()
     {
         selected = true;
-        if ((bool)sliderBlock)
+        if (sliderBlock)
         {
             sliderBlockScale = 60f;
         }
