@@ -32,19 +32,19 @@ public class UI_Botstack : MGUIObject
             Transform hat = Instantiate(DSAssets.HatLink.GetHat(hatIndex));
             // Hat point order maps to colour: 0 red, 1 blue, 2 yellow, 3 green; any index past 3
             // stays red.
-            INTERACTION_COLOR bweze_color = INTERACTION_COLOR.red;
+            INTERACTION_COLOR hatColor = INTERACTION_COLOR.red;
 
             if (i == 1)
-                bweze_color = INTERACTION_COLOR.blue;
+                hatColor = INTERACTION_COLOR.blue;
             else if (i == 2)
-                bweze_color = INTERACTION_COLOR.yellow;
+                hatColor = INTERACTION_COLOR.yellow;
             else if (i == 3)
-                bweze_color = INTERACTION_COLOR.green;
+                hatColor = INTERACTION_COLOR.green;
 
             MeshRenderer hatRenderer = hat.GetComponent<MeshRenderer>();
             // Accessing .material creates a per-renderer copy, so each hat's texture change stays
             // on that hat.
-            hatRenderer.material.SetTexture("_MainTex", DSAssets.HatLink.GetHatTexture(hatIndex, bweze_color));
+            hatRenderer.material.SetTexture("_MainTex", DSAssets.HatLink.GetHatTexture(hatIndex, hatColor));
             hatRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
             hatRenderer.receiveShadows = false;
             hat.SetParent(hatPoint);
