@@ -85,16 +85,16 @@ public class UIO_PlayerRoster : MGObjectContainer
 		}
 
 		// Reposition roster items depending on how many are connected
-		float itemY = 1400;
+		float itemX = 1400;
 		// Capped at 3 because items has four entries (0..3), which the loop below indexes.
 		joinedCount = Mathf.Min(joinedCount, 3);
 		// Placed from right to left, 400 apart, starting at 1400; the slot right after the last
 		// joined one gets a place too.
 		for(int i = joinedCount; i >= 0; i--)
 		{
-			items[i].x = itemY - items[i].bgSprite.w2;
+			items[i].x = itemX - items[i].bgSprite.w2;
 
-			itemY -= 400;
+			itemX -= 400;
 		}
 	}
 
