@@ -164,7 +164,7 @@ public class UIO_PlayerRosterItem : MGObjectContainer
 			return;
 		}
 
-		int careCount = UserDataManager.GetActiveUserIds().Count;
+		int playerCount = UserDataManager.GetActiveUserIds().Count;
 
 		switch (gameMode)
 		{
@@ -175,7 +175,7 @@ public class UIO_PlayerRosterItem : MGObjectContainer
 
 				// In DUAL with one player, only slot 0 is coloured: red on top, blue below.
 				// Colours of other slots are left as they were.
-				if(careCount == 1)
+				if(playerCount == 1)
 				{
 					if(index == 0)
 					{
@@ -185,7 +185,7 @@ public class UIO_PlayerRosterItem : MGObjectContainer
 						colourSprites[3].setColor(DSColors.Blue);
 					}
 				}
-				else if(careCount == 2)
+				else if(playerCount == 2)
 				{
 					if(index == 0)
 					{
@@ -225,14 +225,14 @@ public class UIO_PlayerRosterItem : MGObjectContainer
 					obj.gameObject.SetActive(true);
 
 				// One player controls all four colours.
-				if(careCount == 1 && index == 0)
+				if(playerCount == 1 && index == 0)
 				{
 					colourSprites[0].setColor(DSColors.Red);
 					colourSprites[1].setColor(DSColors.Blue);
 					colourSprites[2].setColor(DSColors.Yellow);
 					colourSprites[3].setColor(DSColors.Green);
 				}
-				else if(careCount == 2)
+				else if(playerCount == 2)
 				{
 					if(index == 0)
 					{
@@ -249,7 +249,7 @@ public class UIO_PlayerRosterItem : MGObjectContainer
 						colourSprites[3].setColor(DSColors.Green);
 					}
 				}
-				else if(careCount > 2)
+				else if(playerCount > 2)
 				{
 					if(index == 0)
 					{
@@ -257,7 +257,7 @@ public class UIO_PlayerRosterItem : MGObjectContainer
 						colourSprites[1].setColor(DSColors.Red);
 						// Three players: slot 0 has red and blue, slot 1 green, slot 2 yellow.
 						// Four players get one colour each.
-						if(careCount == 3)
+						if(playerCount == 3)
 						{
 							colourSprites[2].setColor(DSColors.Blue);
 							colourSprites[3].setColor(DSColors.Blue);
@@ -270,7 +270,7 @@ public class UIO_PlayerRosterItem : MGObjectContainer
 					}
 					else if(index == 1)
 					{
-						if(careCount == 3)
+						if(playerCount == 3)
 						{
 							colourSprites[0].setColor(DSColors.Green);
 							colourSprites[1].setColor(DSColors.Green);
