@@ -59,7 +59,7 @@ public class UI_MenuSystem : MGCoreSystem
         _vignette.z = -500;
         // A grey copy is parented to the vignette so it is shown, hidden and scaled together with
         // it.
-        MGBaseObject fadeVignetteDuplicate = (MGBaseObject)GameObject.Instantiate(_vignette);
+        MGBaseObject fadeVignetteDuplicate = GameObject.Instantiate(_vignette);
         fadeVignetteDuplicate.setColor(new Color(.5f, .5f, .5f, 1));
         fadeVignetteDuplicate.transform.SetParent(_vignette.transform);
 
