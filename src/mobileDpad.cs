@@ -13,9 +13,9 @@ public class mobileDpad : MonoBehaviour
 	/// Ids: 0 up, 1 down, 2 right, 3 left. Other values are ignored. A flag stays set until the
 	/// matching up call.
 	/// </summary>
-	public void OnDButtonDown(int num)
+	public void OnDButtonDown(int buttonId)
 	{
-		switch(num)
+		switch(buttonId)
 		{
 			case(0):
 			dUp = true;
@@ -32,9 +32,9 @@ public class mobileDpad : MonoBehaviour
 		}
 	}
 	
-	public void OnDButtonUp(int num)
+	public void OnDButtonUp(int buttonId)
 	{
-		switch(num)
+		switch(buttonId)
 		{
 			case(0):
 			dUp = false;
