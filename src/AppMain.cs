@@ -105,9 +105,9 @@ public class AppMain : MGCoreSystem
 
         GameObject soundsObj = new GameObject("soundManager");
         soundsObj.transform.parent = instance.transform;
-        MGSoundManager sc = soundsObj.AddComponent<MGSoundManager>();
-        sc.init();
-        sc.SetSoundsDirectories("Sound", "Sound/VO");
+        MGSoundManager soundManager = soundsObj.AddComponent<MGSoundManager>();
+        soundManager.init();
+        soundManager.SetSoundsDirectories("Sound", "Sound/VO");
                         
         // The connection result arrives later in OnAchievementsInitialised; startup does not wait
         // for it.
