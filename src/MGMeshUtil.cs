@@ -188,22 +188,22 @@ public class MGMeshUtil
 			// quad's size; the scale is about the centre. Example: UVs 0..1, shift (0.5, 0), scale
 			// (1, 1) moves the range to 0.5..1.5.
 			Vector2 quad = new Vector2(UVarr[3].x - UVarr[0].x, UVarr[0].y - UVarr[3].y);
-			Vector2 guad = new Vector2((UVarr[0].x + UVarr[3].x) * 0.5f, (UVarr[0].y + UVarr[3].y) * 0.5f);
+			Vector2 center = new Vector2((UVarr[0].x + UVarr[3].x) * 0.5f, (UVarr[0].y + UVarr[3].y) * 0.5f);
 
-			guad.x += shift.x * quad.x;
-			guad.y += shift.y * quad.y;
+			center.x += shift.x * quad.x;
+			center.y += shift.y * quad.y;
 
 			quad.x *= scale.x*0.5f;
 			quad.y *= scale.y*0.5f;
 
-			UVarr[0].x = guad.x - quad.x;
-			UVarr[0].y = guad.y + quad.y;
-			UVarr[1].x = guad.x + quad.x;
-			UVarr[1].y = guad.y + quad.y;
-			UVarr[2].x = guad.x - quad.x;
-			UVarr[2].y = guad.y - quad.y;
-			UVarr[3].x = guad.x + quad.x;
-			UVarr[3].y = guad.y - quad.y;
+			UVarr[0].x = center.x - quad.x;
+			UVarr[0].y = center.y + quad.y;
+			UVarr[1].x = center.x + quad.x;
+			UVarr[1].y = center.y + quad.y;
+			UVarr[2].x = center.x - quad.x;
+			UVarr[2].y = center.y - quad.y;
+			UVarr[3].x = center.x + quad.x;
+			UVarr[3].y = center.y - quad.y;
 
 			
 			mf.mesh.uv = UVarr;
