@@ -50,14 +50,14 @@ public class CodeConverter
 		foreach (FileInfo header in fileHeaders)
 		{
 			// The bare name is the text after the last '/', with the extension text removed.
-			string[] dirNames = header.ToString().Split('/');
-			string headerName = dirNames[dirNames.Length - 1];
+			string[] headerPathParts = header.ToString().Split('/');
+			string headerName = headerPathParts[headerPathParts.Length - 1];
 			headerName = Path.GetFileNameWithoutExtension(headerName);
 
 			foreach (FileInfo body in fileBodies) 
 			{
-				string[] dirNames2 = body.ToString().Split('/');
-				string bodyName = dirNames2[dirNames2.Length - 1];
+				string[] bodyPathParts = body.ToString().Split('/');
+				string bodyName = bodyPathParts[bodyPathParts.Length - 1];
 				bodyName = Path.GetFileNameWithoutExtension(bodyName);
 
 
@@ -96,23 +96,23 @@ public class CodeConverter
 
 		//read body file and add to new list
 
-		StreamReader cppSr = body.OpenText();
-		List<string> cppLines = new List<string>();
+		StreamReader bodyReader = body.OpenText();
+		List<string> bodyLines = new List<string>();
 
-		while ((line = cppSr.ReadLine()) != null)
+		while ((line = bodyReader.ReadLine()) != null)
 		{
-			cppLines.Add(line);
+			bodyLines.Add(line);
 		}
 
 		//close reader
-		cppSr.Close();
+		bodyReader.Close();
 
 
 
 		ConvertedClass cClass = new ConvertedClass();
 
 		cClass.parseHeader(headerLines);
-		cClass.parseBody(cppLines);
+		cClass.parseBody(bodyLines);
 
 		cClass.addLine("using UnityEngine;");
 		cClass.addLine("using System.Collections;");
