@@ -74,12 +74,12 @@ public static float sqr2 = 1.414214f;
 
 	public static bool circleWithinCircle(float c1x, float c1y, float c1r, float c2x, float c2y, float c2r)
 	{
-		float _a = (c1x-c2x);
-		float _b = (c1y-c2y);
-		float _c = (c1r+c2r);
+		float dx = (c1x-c2x);
+		float dy = (c1y-c2y);
+		float radiusSum = (c1r+c2r);
 		// True when the circles overlap rather than when one lies inside the other; touching
 		// circles return false.
-		return (_a*_a)+(_b*_b) < (_c*_c);
+		return (dx*dx)+(dy*dy) < (radiusSum*radiusSum);
 	}
 
 	public static float dotprod(float ax, float ay, float bx, float by)
