@@ -261,15 +261,15 @@ public class MGTextField : MGUIObject
 	/// Falls back to the given colour, then white, only before build has created the text
 	/// component.
 	/// </summary>
-	internal Color getColor(Color? defaultColor = null)
+	internal Color getColor(Color? fallbackColor = null)
 	{
 		if (_tmPro != null)
 		{
 			return _tmPro.color;
 			
 		}
-		else if (defaultColor != null)
-			return defaultColor.Value;
+		else if (fallbackColor != null)
+			return fallbackColor.Value;
 		else
 			return Color.white;
 	}
