@@ -157,12 +157,12 @@ public static float sqr2 = 1.414214f;
 	public static float degreesToRadians(float inDegrees)
 	{
 		// Converts bare degrees to radians. Example: 90 * 0.017453292 = 1.5707963, matching R90.
-		return(inDegrees*0.017453292f);
+		return(inDegrees*Mathf.Deg2Rad);
 
 	}
 	public static float radiansToDegrees(float inRadians)
 	{
-		return inRadians * 57.295776f;
+		return inRadians * Mathf.Rad2Deg;
 
 	}
 
