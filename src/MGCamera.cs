@@ -173,7 +173,7 @@ public class MGCamera : MonoBehaviour
         return cameraSubject;
     }
 
-    public void shake(float vel)
+    public void shake(float amplitude)
     {
         // Each call restarts the timer and replaces the amplitude rather than adding to it; a
         // shake that had ended rolls a new phase first.
@@ -184,7 +184,7 @@ public class MGCamera : MonoBehaviour
         }
         shakeTimer = 10;
 
-        camShakeAmp = vel;
+        camShakeAmp = amplitude;
     }
 
     void Update()
