@@ -33,8 +33,7 @@ public class DAchievement
 	{
 		get
 		{
-			bool returnVal = UserDataManager.PrimaryUser.GetInt("achievementUnlocked-" + id, 0) > 0;
-			return returnVal;
+			return UserDataManager.PrimaryUser.GetInt("achievementUnlocked-" + id, 0) > 0;
 		}
 	}
 
