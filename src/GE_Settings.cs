@@ -163,21 +163,21 @@ public class GE_Settings
 	{
 		List<int> playingUsers = GetPlayingUsers(GE_Engine.instance.currentGameType);
 
-		foreach(int userIdTemp in playingUsers)
+		foreach(int playingUserId in playingUsers)
 		{			
-			int totalDeaths = UserDataManager.GetInt(userIdTemp, "totalDeaths", 0);
+			int totalDeaths = UserDataManager.GetInt(playingUserId, "totalDeaths", 0);
 			totalDeaths++;
 			
 			
-			UserDataManager.SetInt(userIdTemp, "totalDeaths", totalDeaths,  ValueSetMode.Overwrite);
+			UserDataManager.SetInt(playingUserId, "totalDeaths", totalDeaths,  ValueSetMode.Overwrite);
 
 			switch(gameType)
 			{				
 				case GAMETYPE.twoP:
-					addDeathsStory(userIdTemp);
+					addDeathsStory(playingUserId);
 					break;
 				case GAMETYPE.fourP:
-					addDeathsParty(userIdTemp);
+					addDeathsParty(playingUserId);
 					break;
 			}
 		}
@@ -191,16 +191,16 @@ public class GE_Settings
 
 	public static void addDeathsStory(int userId)
 	{
-		int totalDeaths = UserDataManager.GetInt(userId, "deathsStory", 0);
-		totalDeaths++;
-		UserDataManager.SetInt(userId, "deathsStory", totalDeaths, ValueSetMode.Overwrite);
+		int storyDeaths = UserDataManager.GetInt(userId, "deathsStory", 0);
+		storyDeaths++;
+		UserDataManager.SetInt(userId, "deathsStory", storyDeaths, ValueSetMode.Overwrite);
 	}
 
 	public static void addDeathsParty(int userId)
 	{
-		int totalDeaths = UserDataManager.GetInt(userId, "deathsParty", 0);
-		totalDeaths++;
-		UserDataManager.SetInt(userId, "deathsParty", totalDeaths, ValueSetMode.Overwrite);
+		int partyDeaths = UserDataManager.GetInt(userId, "deathsParty", 0);
+		partyDeaths++;
+		UserDataManager.SetInt(userId, "deathsParty", partyDeaths, ValueSetMode.Overwrite);
 	}
 
 	public static void addLevelCompleteStory(int userId)
@@ -259,29 +259,29 @@ public class GE_Settings
 
 		foreach(int userId in playingUsers)
 		{
-			string perfectLevelStreakLevels = UserDataManager.GetString( userId, "perfectStreakLevels", string.Empty);
-			int perfectStreakLevels = UserDataManager.GetInt(userId, "perfectLevelStreak", 0);
+			string streakLevelNames = UserDataManager.GetString( userId, "perfectStreakLevels", string.Empty);
+			int streakLength = UserDataManager.GetInt(userId, "perfectLevelStreak", 0);
 
 			// A level already in the streak string does not count again unless the streak is 0.
 			// Each name is stored between separators, so one level name inside another does not match.
-			if(!perfectLevelStreakLevels.Contains("|" + levelName + "|") || perfectStreakLevels == 0)
+			if(!streakLevelNames.Contains("|" + levelName + "|") || streakLength == 0)
 			{				
-			    perfectStreakLevels++;				
-				UserDataManager.SetString(userId, "perfectStreakLevels", perfectLevelStreakLevels + "|" + levelName + "|");
+			    streakLength++;				
+				UserDataManager.SetString(userId, "perfectStreakLevels", streakLevelNames + "|" + levelName + "|");
 
-			    UserDataManager.SetInt(userId, "perfectLevelStreak", perfectStreakLevels, ValueSetMode.Overwrite);
+			    UserDataManager.SetInt(userId, "perfectLevelStreak", streakLength, ValueSetMode.Overwrite);
 
-                if (perfectStreakLevels >= 9)
+                if (streakLength >= 9)
                 {
                     CALVAVEX_ScoresAndAchievements.UnlockAchievement(UnitySheetsData.Achievement.perfect_9);
                 }
 
-                if (perfectStreakLevels >= 6)
+                if (streakLength >= 6)
                 {
                     CALVAVEX_ScoresAndAchievements.UnlockAchievement(UnitySheetsData.Achievement.perfect_6);
                 }
 
-                if (perfectStreakLevels >= 3)
+                if (streakLength >= 3)
                 {
                     CALVAVEX_ScoresAndAchievements.UnlockAchievement(UnitySheetsData.Achievement.perfect_3);
                 }
