@@ -179,7 +179,7 @@ namespace UnitySheetsDataTypes
 		{
 			// Each call creates a new enumerator starting before the first row, so separate
 			// foreach loops do not share a position.
-			return ( IEnumerator )new SheetEnumerator( this );
+			return new SheetEnumerator( this );
 		}
 
 		/// <summary>
