@@ -329,7 +329,7 @@ public class CALVAVEX_ScoresAndAchievements : MonoBehaviour
 	protected virtual void L_Initialise(bool forceLogin)				{ if (CALVAVEXWrappersCore.LogLevel >= LogLevel.INFO) Debug.Log("CALVAVEX Achievements: Initialised - No Plugin"); }
 	protected virtual void L_SetUpCallbacks()							{ }
 
-	protected virtual bool L_IsConnected()								{ if (CALVAVEXWrappersCore.LogLevel >= LogLevel.INFO) { } return false; }
+	protected virtual bool L_IsConnected()								{ return false; }
 	protected virtual void L_Logout()									{ if (CALVAVEXWrappersCore.LogLevel >= LogLevel.INFO) Debug.Log("CALVAVEX Achievements: Logout - No Plugin"); }
 
 	protected virtual void L_ShowAchievements()							{ if (CALVAVEXWrappersCore.LogLevel >= LogLevel.INFO) Debug.Log("CALVAVEX Achievements: Show Achievements - No Plugin"); }
