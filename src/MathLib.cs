@@ -55,7 +55,7 @@ public static float sqr2 = 1.414214f;
 
 	}
 
-	public static float vecgorMag(float x, float y)
+	public static float vectorMag(float x, float y)
 	{
 
 		return Mathf.Sqrt((x * x) + (y * y));
