@@ -144,7 +144,7 @@ public class UI_Screen_Settings : UI_Screen_DeathSquared_Base
         }
         //GOOGLE LABEL
 
-        MGUIObject byCALVAVEX = CreateSubtTitle(UnitySheetsData.Copy.txt_mobile_byCALVAVEX.GetCopy());
+        MGUIObject byCALVAVEX = CreateSubTitle(UnitySheetsData.Copy.txt_mobile_byCALVAVEX.GetCopy());
         byCALVAVEX.x = MGUIScreenBase.leftBorder + MGUIScreenBase.leftPadding;
         byCALVAVEX.y = creditsBtn.y - creditsBtn.h2 - MGUIScreenBase.GetScaled(70);
 
@@ -181,7 +181,7 @@ public class UI_Screen_Settings : UI_Screen_DeathSquared_Base
         setObjectInteraction(fbBtn, HandleFB, MGUIInteraction.interactionPhase.up, 1f);
         fbBtn.GetComponent<BoxCollider>().size = Vector3.one;
 
-        MGUIObject otherGames = CreateSubtTitle(UnitySheetsData.Copy.txt_mobile_otherGames.GetCopy());
+        MGUIObject otherGames = CreateSubTitle(UnitySheetsData.Copy.txt_mobile_otherGames.GetCopy());
         otherGames.y = byCALVAVEX.y;
         otherGames.x = MGUIScreenBase.leftBorder + MGUIScreenBase.leftPadding + MGUIScreenBase.GetScaled(450);
 
@@ -444,7 +444,7 @@ public class UI_Screen_Settings : UI_Screen_DeathSquared_Base
         return returnObj;
     }
 
-    MGUIObject CreateSubtTitle(string title)
+    MGUIObject CreateSubTitle(string title)
     {
         MGTextField textField = createText(title, DSAssets.FS_H6, MGTextField.hAlign.left, MGTextField.vAlign.top, DSColors.UIDarkestGrey, DTranslation.GetMediumFont());
 
