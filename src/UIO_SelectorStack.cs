@@ -67,7 +67,7 @@ public class UIO_SelectorStack : MGUIObject
         _menuPointer.gameObject.SetActive(false);
         // Clears the highlight on every row, so nothing looks selected until the player moves or
         // clicks.
-        rebuildStack();
+        deselectAll();
     }
 
     public UIO_SelectorStackItem getItemByName(string inName, bool ignoreWarning = false)
@@ -198,10 +198,10 @@ public class UIO_SelectorStack : MGUIObject
         {
             item.cycleByClick();
         }
-        rebuildStack();
+        deselectAll();
     }
 
-    public void rebuildStack()
+    public void deselectAll()
     {
         for (int i = 0; i < _listItems.Count; i++)
         {
