@@ -80,10 +80,10 @@ public class MGUIObject : MGBaseObject
 	}
 
 	/// <summary>A text field built with these values; no colour means MGTextField.defaultColor.</summary>
-	public MGTextField createText(string inString, float inSize, MGTextField.hAlign inHAlign, MGTextField.vAlign inVAlign = MGTextField.vAlign.center, Color? type = null, TMP_FontAsset font = null, float inFieldWidthLimit = 0, int syncOffset = 0)
+	public MGTextField createText(string inString, float inSize, MGTextField.hAlign inHAlign, MGTextField.vAlign inVAlign = MGTextField.vAlign.center, Color? inColor = null, TMP_FontAsset font = null, float inFieldWidthLimit = 0, int syncOffset = 0)
 	{
 		MGTextField text = createObj<MGTextField>(inString);
-		Color color = type != null ? type.Value : MGTextField.defaultColor;
+		Color color = inColor != null ? inColor.Value : MGTextField.defaultColor;
 		text.build(inString, inHAlign, inVAlign, inSize, font, color, inFieldWidthLimit);
 		text._currentColor = color;
 		return text;
@@ -93,7 +93,7 @@ public class MGUIObject : MGBaseObject
 	/// Eases each given channel from its first value to its second. A missing first value is the
 	/// value when the step starts; a missing second value is the value now.
 	/// </summary>
-	public void addAnimationStep(Vector3? fromPos, Vector3? toPos, Vector3? fromRot, Vector3? toRot, Vector3? fromScale, Vector3? toScale, Color? fromColor, Color? toColor, float duration, float? delay = null, AnimationCurve DSCurves = null)
+	public void addAnimationStep(Vector3? fromPos, Vector3? toPos, Vector3? fromRot, Vector3? toRot, Vector3? fromScale, Vector3? toScale, Color? fromColor, Color? toColor, float duration, float? delay = null, AnimationCurve curve = null)
 	{
 		AnimationStep step = new AnimationStep();
 		if (fromPos != null || toPos != null)
@@ -118,7 +118,7 @@ public class MGUIObject : MGBaseObject
 		}
 		step.duration = duration;
 		step.delay = delay != null ? delay.Value : 0f;
-		step.curve = DSCurves;
+		step.curve = curve;
 		_animationSteps.Add(step);
 	}
 

@@ -118,7 +118,7 @@ public class UI_Screen_LabReport : UI_Screen_DeathSquared_Base
 			// per index.
 			newSprite.x = leftBorder - newSprite.w + (s + 228) * i + 740;
 			newSprite.z = 999;
-			newSprite.addAnimationStep(new Vector3(newSprite.x - DSAssets.DSAnimationValues.LR_StripeDistance, newSprite.y), null, null, null, null, null, null, null, DSAssets.DSAnimationValues.LR_StripeDuration, DSCurves:DSAssets.DSCurves.easeOutLong);
+			newSprite.addAnimationStep(new Vector3(newSprite.x - DSAssets.DSAnimationValues.LR_StripeDistance, newSprite.y), null, null, null, null, null, null, null, DSAssets.DSAnimationValues.LR_StripeDuration, curve:DSAssets.DSCurves.easeOutLong);
 		}
 		
 		base.createScreenArrangement();
@@ -285,7 +285,7 @@ public class UI_Screen_LabReport : UI_Screen_DeathSquared_Base
 		var levelNumber = (GE_Engine.instance.roomNum + 1) > 9 ? (GE_Engine.instance.roomNum + 1).ToString() : "0" + (GE_Engine.instance.roomNum + 1).ToString();
 		
 		// Level Num
-		var levelNum = createText(levelNumber, DSAssets.FS_G4, MGTextField.hAlign.left, type: DSColors.UIDarkerGrey, font: DSAssets.FontLink.BlenderHeavy, syncOffset: 0);
+		var levelNum = createText(levelNumber, DSAssets.FS_G4, MGTextField.hAlign.left, inColor: DSColors.UIDarkerGrey, font: DSAssets.FontLink.BlenderHeavy, syncOffset: 0);
 		levelNum.x = leftBorder + GetScaled(screenWidth * 0.09f);
 		levelNum.y = topBorder - GetScaled(315);
 		levelNum.transform.SetParent(_testResults.transform);
@@ -309,7 +309,7 @@ public class UI_Screen_LabReport : UI_Screen_DeathSquared_Base
 		mockSquare.s = 1.2f;
 		mockSquare.transform.SetParent(_testResults.transform);
 		
-		var coverCompleteText = createText(UnitySheetsData.Copy.txt_ui_testComplete.GetCopy(), FS_H4, MGTextField.hAlign.center, type: DSColors.UIDarkGrey, font: DTranslation.GetMediumFont(), syncOffset: 0);
+		var coverCompleteText = createText(UnitySheetsData.Copy.txt_ui_testComplete.GetCopy(), FS_H4, MGTextField.hAlign.center, inColor: DSColors.UIDarkGrey, font: DTranslation.GetMediumFont(), syncOffset: 0);
 		coverCompleteText.x = mockSquare.x;
 		coverCompleteText.y = mockSquare.y;
 		coverCompleteText.z = mockSquare.z - 50;
@@ -321,7 +321,7 @@ public class UI_Screen_LabReport : UI_Screen_DeathSquared_Base
 		timeIcon.y = mockSquare.y - mockSquare.h2 - GetScaled(100);
 		timeIcon.transform.SetParent(_testResults.transform);
 		
-		var keyText = createText("[ " + UnitySheetsData.Copy.txt_mobile_tapContinue.GetCopy() + " ]", FS_H2, MGTextField.hAlign.left, type: DSColors.UIDarkGrey, font: DTranslation.GetHeavyFont(), syncOffset: 0);
+		var keyText = createText("[ " + UnitySheetsData.Copy.txt_mobile_tapContinue.GetCopy() + " ]", FS_H2, MGTextField.hAlign.left, inColor: DSColors.UIDarkGrey, font: DTranslation.GetHeavyFont(), syncOffset: 0);
 		keyText.y = timeIcon.y - timeIcon.h2 - GetScaled(125);
 		keyText.x = leftBorder + GetScaled(screenWidth * 0.09f);
 
@@ -389,7 +389,7 @@ public class UI_Screen_LabReport : UI_Screen_DeathSquared_Base
 			FS_H05,
 			MGTextField.hAlign.left,
 			MGTextField.vAlign.center,
-			type: DSColors.Red,
+			inColor: DSColors.Red,
 			font: DSAssets.FontLink.BlenderMedium);
         redDeaths.x = redSkullBG.x + redSkullBG.w2/1.5f;
         redDeaths.y = redSkullBG.y;
@@ -440,7 +440,7 @@ public class UI_Screen_LabReport : UI_Screen_DeathSquared_Base
 			FS_H05,
 			MGTextField.hAlign.left,
 			MGTextField.vAlign.center,
-			type: DSColors.Blue,
+			inColor: DSColors.Blue,
 			font: DSAssets.FontLink.BlenderMedium);
         blueDeaths.x = blueSkullBG.x + blueSkullBG.w2/1.5f;
         blueDeaths.y = blueSkullBG.y;
