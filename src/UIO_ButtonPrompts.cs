@@ -12,7 +12,7 @@ public class UIO_ButtonPrompts : MGObjectContainer
 
 	public bool hidden;
 
-	private int[] directions;
+	private int[] buttonIds;
 	private string[] labels;
 	private bool useWhiteFont;
 
@@ -27,15 +27,15 @@ public class UIO_ButtonPrompts : MGObjectContainer
 	private static string lastControllerName = string.Empty;
 
 	/// <summary>
-	/// labels is read by the same index as directions, so it must be at least as long. actions is
+	/// labels is read by the same index as buttonIds, so it must be at least as long. actions is
 	/// replaced here, so register actions after this call.
 	/// </summary>
-	public void CreateButtonPrompts(int[] directions, string[] labels, bool whiteFont = false)
+	public void CreateButtonPrompts(int[] buttonIds, string[] labels, bool whiteFont = false)
 	{
-		this.directions = directions;
+		this.buttonIds = buttonIds;
 		this.labels = labels;
 		this.useWhiteFont = whiteFont;
-		actions = new System.Action[directions.Length];
+		actions = new System.Action[buttonIds.Length];
 
 		RefreshButtonPrompts();
 	}
@@ -43,7 +43,7 @@ public class UIO_ButtonPrompts : MGObjectContainer
 	public void RefreshButtonPrompts()
 	{
 		// Nothing is built before CreateButtonPrompts has run.
-		if (directions == null || labels == null)
+		if (buttonIds == null || labels == null)
 		{
 			return;
 		}
@@ -61,9 +61,9 @@ public class UIO_ButtonPrompts : MGObjectContainer
 
 		buttonControllers = new List<MGUIObject>();
 
-		for (int i = 0; i < directions.Length; i++)
+		for (int i = 0; i < buttonIds.Length; i++)
 		{
-			string spriteName = GetPlatformFaceButton(directions[i], true);
+			string spriteName = GetPlatformFaceButton(buttonIds[i], true);
 			MGUIObject faceButton = createSprite<MGUIObject>(spriteName);
 			faceButton.name = "buttonPrompt_" + i;
 			faceButton.x = nextX + faceButton.w2;
@@ -99,33 +99,33 @@ public class UIO_ButtonPrompts : MGObjectContainer
 
 	public void RegisterAction (int index, System.Action action)
 	{
-		// Throws before CreateButtonPrompts has run, or for an index outside directions.
+		// Throws before CreateButtonPrompts has run, or for an index outside buttonIds.
 		this.actions[index] = action;
 	}
 
 	/// <summary>
-	/// Directions: 0 and unknown values give A/Cross/Return, 1 B/Circle/Esc, 2 X/Square, 3
+	/// Button ids: 0 and unknown values give A/Cross/Return, 1 B/Circle/Esc, 2 X/Square, 3
 	/// Y/Triangle/Ctrl, 4 View/Options/Tab. The keyboard has no key for 2, so it gets Return.
 	/// </summary>
-	public static string GetPlatformFaceButton(int direction, bool smallSize = false)
+	public static string GetPlatformFaceButton(int buttonId, bool smallSize = false)
 	{
 		if (lastControllerName.Contains("XInput"))
 		{
-			return GetXboxButton(direction, smallSize);
+			return GetXboxButton(buttonId, smallSize);
 		}
 		else if (lastControllerName.Contains("Sony"))
 		{
-			return GetPS4Button(direction, smallSize);
+			return GetPS4Button(buttonId, smallSize);
 		}
 		else
 		{
-			return GetKeyboardKey(direction);
+			return GetKeyboardKey(buttonId);
 		}
 	}
 
-	static private string GetXboxButton (int direction, bool smallSize = false)
+	static private string GetXboxButton (int buttonId, bool smallSize = false)
 	{
-		switch (direction)
+		switch (buttonId)
 		{
 			case (1):
 				{
@@ -148,9 +148,9 @@ public class UIO_ButtonPrompts : MGObjectContainer
 		}
 	}
 
-	static private string GetPS4Button(int direction, bool smallSize = false)
+	static private string GetPS4Button(int buttonId, bool smallSize = false)
 	{
-		switch (direction)
+		switch (buttonId)
 		{
 			case (1):
 			return smallSize ? "gControllerButtonPS4CircleSmall" : "gControllerButtonPSCircle";
@@ -166,11 +166,11 @@ public class UIO_ButtonPrompts : MGObjectContainer
 	}
 
 	/// <summary>
-	/// Direction 2 maps to Switch Y and Xbox X, the left face button on each pad.
+	/// Button id 2 maps to Switch Y and Xbox X, the left face button on each pad.
 	/// </summary>
-	static private string GetSwitchFullKeyButton(int direction, bool smallSize = false)
+	static private string GetSwitchFullKeyButton(int buttonId, bool smallSize = false)
 	{
-		switch (direction)
+		switch (buttonId)
 		{
 		case (1):
 			return smallSize ? "gControllerButton_SwitchBSmall" : "gControllerButton_SwitchBLarge";
@@ -185,9 +185,9 @@ public class UIO_ButtonPrompts : MGObjectContainer
 		}
 	}
 
-	static private string GetSwitchSingleJoyconButton (int direction, bool smallSize = false)
+	static private string GetSwitchSingleJoyconButton (int buttonId, bool smallSize = false)
 	{
-		switch (direction)
+		switch (buttonId)
 		{
 		case (1):
 			return smallSize ? "gControllerButton_SwitchDownSmall" : "gControllerButton_SwitchDownLarge";
@@ -202,9 +202,9 @@ public class UIO_ButtonPrompts : MGObjectContainer
 		}
 	}
 
-	static private string GetKeyboardKey(int direction)
+	static private string GetKeyboardKey(int buttonId)
 	{
-		switch (direction)
+		switch (buttonId)
 		{
 			case (1):
 			return "gKeyboardEsc";
