@@ -238,27 +238,26 @@ public class BotDecalsLink
 	{
 		// A missing "secretsFound" value counts as 0.
 		int completedDecals = UserDataManager.GetInt(userId, "secretsFound", 0);
-		int num = 0;	
+		int decalCount = 0;	
 		switch(color)
 		{
 			case INTERACTION_COLOR.red:
-				num = redDecals.Count;
+				decalCount = redDecals.Count;
 				break;
 			case INTERACTION_COLOR.blue:
-				num = blueDecals.Count;
+				decalCount = blueDecals.Count;
 				break;
 			case INTERACTION_COLOR.yellow:
-				num = yellowDecals.Count;
+				decalCount = yellowDecals.Count;
 				break;
 			default:
-				num = greenDecals.Count;
+				decalCount = greenDecals.Count;
 				break;
 		}
 		// Treats the last 10 decals of each list as locked until found; e.g. 14 red decals with 3
 		// secrets found gives 14 - (10 - 3) = 7. Fewer than 10 - found decals makes the result
 		// negative.
-		int final = num - (10 - completedDecals);
-		return final;
+		return decalCount - (10 - completedDecals);
 	}
 }
 
